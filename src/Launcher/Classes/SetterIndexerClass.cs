@@ -1,0 +1,217 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using SoldeRo.Consumers;
+using Launcher.Mocks;
+
+namespace Launcher.Classes
+{
+	/// <summary>
+	/// Link-style text button that draws its caption at textOffset, underlined and recoloured while
+	/// hovered.
+	/// </summary>
+	public class SetterIndexerClass : FilterCandidateMock
+	{
+		private bool isHovered;
+
+		private Point textOffset;
+
+		private string caption;
+
+		private Font normalFont;
+
+		private Font hoverFont;
+
+		private Color normalColor;
+
+		private Color hoverColor;
+
+		private Color disabledColor;
+
+		public SetterIndexerClass()
+		{
+			InitializeComponent();
+			isHovered = false;
+			caption = string.Empty;
+			textOffset = new Point(0, 0);
+			// These are copies of the control's font at construction, so later changes to Font do
+			// not affect them.
+			normalFont = new Font(Font.FontFamily, Font.Size, Font.Style);
+			hoverFont = new Font(Font.FontFamily, Font.Size, Font.Style | FontStyle.Underline);
+			normalColor = Color.FromArgb(77, 163, 207);
+			hoverColor = Color.White;
+			disabledColor = ObserverConsumer.color_0;
+			Cursor = Cursors.Hand;
+			MouseEnter += FxTextButton_MouseEnter;
+			MouseLeave += FxTextButton_MouseLeave;
+			Paint += FxTextButton_Paint;
+		}
+
+		private void InitializeComponent()
+		{
+			SuspendLayout();
+			Name = ContextConsumer.smethod_0(27946);
+			Size = new Size(132, 112);
+			ResumeLayout(false);
+		}
+
+		public int AwakeConfig()
+		{
+			return textOffset.X;
+		}
+
+		public void DisableConfig(int value)
+		{
+			textOffset.X = value;
+			invoke_refresh();
+		}
+
+		public int CalcConfig()
+		{
+			return textOffset.Y;
+		}
+
+		public void CreateConfig(int value)
+		{
+			textOffset.Y = value;
+			invoke_refresh();
+		}
+
+		public string ResolveConfig()
+		{
+			return caption;
+		}
+
+		public void EnableConfig(string value)
+		{
+			caption = value;
+			invoke_refresh();
+		}
+
+		public Color RateConfig()
+		{
+			return normalColor;
+		}
+
+		public void DestroyConfig(Color value)
+		{
+			normalColor = value;
+			invoke_refresh();
+		}
+
+		public Color ChangeConfig()
+		{
+			return hoverColor;
+		}
+
+		public void VerifyConfig(Color value)
+		{
+			hoverColor = value;
+			invoke_refresh();
+		}
+
+		public Color CancelConfig()
+		{
+			return disabledColor;
+		}
+
+		public void UpdateConfig(Color value)
+		{
+			disabledColor = value;
+			invoke_refresh();
+		}
+
+		public Font CustomizeConfig()
+		{
+			return normalFont;
+		}
+
+		public void PrintConfig(Font value)
+		{
+			// The previous font is disposed, so the caller hands over ownership. Passing the
+			// current font again disposes the font that is then kept.
+			var font = normalFont;
+			normalFont = value;
+			if (font != null)
+			{
+				font.Dispose();
+			}
+			invoke_refresh();
+		}
+
+		public Font SearchConfig()
+		{
+			return hoverFont;
+		}
+
+		public void RemoveConfig(Font value)
+		{
+			var font = hoverFont;
+			hoverFont = value;
+			if (font != null)
+			{
+				font.Dispose();
+			}
+			invoke_refresh();
+		}
+
+		private void FxTextButton_Paint(object sender, PaintEventArgs e)
+		{
+			// An empty caption paints nothing.
+			if (!string.IsNullOrEmpty(caption))
+			{
+				// When method_0() is false, the disabled colour and the normal font are used, and
+				// hover is ignored.
+				var color = ((method_0() ? true : false) ? (isHovered ? hoverColor : normalColor) : disabledColor);
+				Font font = ((method_0() && isHovered) ? hoverFont : normalFont);
+				Brush brush = new SolidBrush(color);
+				try
+				{
+					e.Graphics.DrawString(caption, font, brush, textOffset.X, textOffset.Y);
+				}
+				finally
+				{
+					if (brush != null)
+					{
+						brush.Dispose();
+					}
+				}
+			}
+		}
+
+		private void FxTextButton_MouseEnter(object sender, EventArgs e)
+		{
+			// The flag is updated even when no refresh follows, so the next paint uses the right
+			// state.
+			isHovered = true;
+			if ((method_0() ? true : false))
+			{
+				invoke_refresh();
+			}
+		}
+
+		private void FxTextButton_MouseLeave(object sender, EventArgs e)
+		{
+			isHovered = false;
+			if ((method_0() ? true : false))
+			{
+				invoke_refresh();
+			}
+		}
+
+		protected override void on_toggle_action(bool enabled)
+		{
+			Cursor = (enabled ? Cursors.Hand : Cursors.Arrow);
+		}
+
+		internal static bool PushWrapper()
+		{
+			return true;
+		}
+
+		internal static bool ConcatWrapper()
+		{
+			return false;
+		}
+	}
+}

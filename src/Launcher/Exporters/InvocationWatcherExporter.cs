@@ -1,0 +1,108 @@
+using System;
+using System.Threading;
+using SoldeRo.Bridges;
+using SoldeRo.Consumers;
+using SoldeRo.Filter;
+using Launcher.Annotations;
+using Launcher.Templates;
+
+namespace Launcher.Exporters;
+
+internal class InvocationWatcherExporter : Queue
+{
+	private Action<int, int> progressChanged;
+
+	private Adapter loadingWatcher;
+
+	internal InvocationWatcherExporter(Action<int, int> onProgress)
+	{
+		progressChanged = onProgress;
+		loadingWatcher = new Adapter();
+	}
+
+	/// <summary>
+	/// Reports (0, 0) first so the display resets. The loop in TrackProgress runs on the loading
+	/// watcher's flag, not this one.
+	/// </summary>
+	internal void method_1()
+	{
+		AddMethod(value: true);
+		progressChanged(0, 0);
+		loadingWatcher.method_1();
+		ThreadPool.QueueUserWorkItem(TrackProgress, null);
+	}
+
+	private void TrackProgress(object state)
+	{
+		try
+		{
+			IntPtr intPtr = method_0();
+			if (intPtr == IntPtr.Zero)
+			{
+				return;
+			}
+			IntPtr intPtr2 = IntPtr.Zero;
+			// Waits at most 1000 × 10 ms, about 10 seconds, for the first child window.
+			for (int i = 0; i < 1000; i++)
+			{
+				intPtr2 = AttributeInstanceTemplate.smethod_19(intPtr, IntPtr.Zero, ContextConsumer.smethod_0(32317), null);
+				if (intPtr2 != IntPtr.Zero)
+				{
+					break;
+				}
+				Thread.Sleep(10);
+			}
+			if (intPtr2 == IntPtr.Zero)
+			{
+				return;
+			}
+			// The search starts after intPtr2, so mod is the next child of the same class.
+			IntPtr mod = AttributeInstanceTemplate.smethod_19(intPtr, intPtr2, ContextConsumer.smethod_0(32317), null);
+			double num = 4.1;
+			AttributeInstanceTemplate.Pool innerBounds;
+			AttributeInstanceTemplate.Pool outerBounds;
+			int lastFirst = -1;
+			int lastSecond = -1;
+			while (loadingWatcher.RegisterMethod())
+			{
+				intPtr = method_0();
+				if (intPtr == IntPtr.Zero)
+				{
+					return;
+				}
+				AttributeInstanceTemplate.smethod_6(mod, out innerBounds);
+				AttributeInstanceTemplate.smethod_6(intPtr2, out outerBounds);
+				// Each extent is int_2 minus int_0 of its bounds. Both are scaled by the same
+				// factor, 4.1.
+				int num3 = innerBounds.int_2 - innerBounds.int_0;
+				int num4 = outerBounds.int_2 - outerBounds.int_0;
+				int num5 = RequestReponseAnnotation.smethod_0(num3, num);
+				int num6 = RequestReponseAnnotation.smethod_0(num4, num);
+				// Reports only when a value changes, so there is no callback every 10 ms.
+				if (lastFirst != num5 || lastSecond != num6)
+				{
+					lastFirst = num5;
+					lastSecond = num6;
+					progressChanged(num5, num6);
+				}
+				Thread.Sleep(10);
+			}
+		}
+		finally
+		{
+			// Also runs on early exits, so the callback always ends with (100, 100).
+			AddMethod(value: false);
+			progressChanged(100, 100);
+		}
+	}
+
+	internal static bool MapVisitor()
+	{
+		return true;
+	}
+
+	internal static bool WriteVisitor()
+	{
+		return false;
+	}
+}

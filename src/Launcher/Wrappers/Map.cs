@@ -1,0 +1,273 @@
+using System;
+using System.IO;
+using System.Threading;
+using SoldeRo.Common;
+using SoldeRo.Consumers;
+using SoldeRo.Pools;
+using Launcher.Annotations;
+using Launcher.Attributes;
+using Launcher.Templates;
+using Launcher.Structs;
+using Microsoft.Win32;
+using System.Windows.Forms;
+
+namespace Launcher.Wrappers;
+
+/// <summary>
+/// Resolves the game folder and caches it in static fields. Once gamePath is non-empty, every
+/// getter returns it unchanged.
+/// </summary>
+internal class Map
+{
+	private static ListReponseAnnotation searchForm;
+
+	private static int registryPathIndex = 0;
+
+	private static readonly string[] registryPaths = new string[] { ContextConsumer.smethod_0(31832) };
+
+	private static string gamePath = string.Empty;
+
+	private static string parentPath = string.Empty;
+
+	private static string currentStatus;
+
+	internal static string smethod_0()
+	{
+		if (!string.IsNullOrEmpty(gamePath))
+		{
+			return gamePath;
+		}
+		// A file beside the launcher takes priority over the registry. Its folder is saved under
+		// HKCU as ExpandString.
+		FileInfo fileInfo = new FileInfo(Application.StartupPath + ContextConsumer.smethod_0(32314));
+		if (fileInfo.Exists)
+		{
+			gamePath = Path.GetDirectoryName(fileInfo.FullName);
+			RegistryKeyPermissionCheck readWriteSubTree = RegistryKeyPermissionCheck.ReadWriteSubTree;
+			Microsoft.Win32.Registry.CurrentUser.CreateSubKey(ContextConsumer.smethod_0(32270), readWriteSubTree)?.SetValue(ContextConsumer.smethod_0(32281), (object)gamePath, RegistryValueKind.ExpandString);
+			return gamePath;
+		}
+		// Fallback order: HKCU through smethod_3, then HKLM through smethod_4, then the drive
+		// search form.
+		if (string.IsNullOrEmpty(gamePath))
+		{
+			gamePath = smethod_3();
+		}
+		if (string.IsNullOrEmpty(gamePath))
+		{
+			gamePath = smethod_4();
+		}
+		if (string.IsNullOrEmpty(gamePath))
+		{
+			Mapper mapper = CreateSearchForm();
+			try
+			{
+				ServiceConfigurationPool.smethod_0().method_2(mapper);
+			}
+			finally
+			{
+				if (mapper != null)
+				{
+					((IDisposable)mapper).Dispose();
+				}
+			}
+		}
+		return gamePath;
+	}
+
+	private static void SearchDirectory(DirectoryInfo directory)
+	{
+		FileInfo[] files = null;
+		try
+		{
+			// Folders that deny access or have vanished are skipped, and so are their subfolders,
+			// because files stays null.
+			files = directory.GetFiles(ContextConsumer.smethod_0(32273));
+		}
+		catch (UnauthorizedAccessException)
+		{
+		}
+		catch (DirectoryNotFoundException)
+		{
+		}
+		if (files != null)
+		{
+			FileInfo[] array = files;
+			// Each match overwrites gamePath and the registry value, and the search continues. The
+			// last file found wins.
+			foreach (FileInfo fileInfo in array)
+			{
+				gamePath = Path.GetDirectoryName(fileInfo.FullName);
+				RegistryKeyPermissionCheck readWriteSubTree = RegistryKeyPermissionCheck.ReadWriteSubTree;
+				Microsoft.Win32.Registry.CurrentUser.CreateSubKey(ContextConsumer.smethod_0(32485), readWriteSubTree)?.SetValue(ContextConsumer.smethod_0(32500), (object)gamePath, RegistryValueKind.ExpandString);
+			}
+			// This call is outside the try, so its exceptions reach the catch in SearchDrives.
+			DirectoryInfo[] directories = directory.GetDirectories();
+			foreach (DirectoryInfo subDirectory in directories)
+			{
+				SearchDirectory(subDirectory);
+			}
+		}
+	}
+
+	internal static string smethod_2()
+	{
+		if (!string.IsNullOrEmpty(parentPath))
+		{
+			return parentPath;
+		}
+		// smethod_4 returns gamePath when that is set, so parentPath can end up equal to gamePath.
+		parentPath = smethod_4();
+		if (!string.IsNullOrEmpty(parentPath))
+		{
+			return parentPath;
+		}
+		string text = smethod_0();
+		if (string.IsNullOrEmpty(text))
+		{
+			return string.Empty;
+		}
+		// The path is cut at the last occurrence of this string. The result is kept only if that
+		// folder exists.
+		int num = text.LastIndexOf(ContextConsumer.smethod_0(32460));
+		if (num != -1)
+		{
+			string text2 = text.Substring(0, num);
+			if (Directory.Exists(text2))
+			{
+				parentPath = text2;
+				return parentPath;
+			}
+		}
+		return string.Empty;
+	}
+
+	internal static string smethod_3()
+	{
+		if (!string.IsNullOrEmpty(gamePath))
+		{
+			return gamePath;
+		}
+		string name = null;
+		name = ContextConsumer.smethod_0(32462);
+		RegistryKey registryKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(name);
+		if (registryKey != null)
+		{
+			// A missing value yields null. A non-string value makes the cast throw.
+			gamePath = (string)registryKey.GetValue(ContextConsumer.smethod_0(32473));
+			registryKey.Close();
+		}
+		return gamePath;
+	}
+
+	internal static string smethod_4()
+	{
+		// Increments before any check, so each entry in registryPaths is read at most once. Later
+		// calls return gamePath as it stands.
+		registryPathIndex++;
+		if (!string.IsNullOrEmpty(gamePath))
+		{
+			return gamePath;
+		}
+		if (registryPathIndex > registryPaths.Length)
+		{
+			return gamePath;
+		}
+		string name = null;
+		name = registryPaths[registryPathIndex - 1];
+		RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(name);
+		if (registryKey == null)
+		{
+			return gamePath;
+		}
+		gamePath = (string)registryKey.GetValue(ContextConsumer.smethod_0(32465));
+		registryKey.Close();
+		return gamePath;
+	}
+
+	private static Mapper CreateSearchForm()
+	{
+		searchForm = new ListReponseAnnotation(new Action<CollectionInstanceTemplate>(SearchDrives), new object[0]);
+		return searchForm;
+	}
+
+	private static void SearchDrives(CollectionInstanceTemplate context)
+	{
+		try
+		{
+			smethod_7(ContextConsumer.smethod_0(32425));
+			string[] logicalDrives = Environment.GetLogicalDrives();
+			foreach (string name in logicalDrives)
+			{
+				DriveInfo driveInfo = new DriveInfo(name);
+				if (!driveInfo.IsReady)
+				{
+					Console.WriteLine(ContextConsumer.smethod_0(32639), (object)driveInfo.Name);
+				}
+				else
+				{
+					SearchDirectory(driveInfo.RootDirectory);
+				}
+			}
+			// If nothing is found, the status stays up for 5 s, smethod_9 runs, and the process
+			// exits with code 0.
+			if (string.IsNullOrEmpty(gamePath))
+			{
+				smethod_7(ContextConsumer.smethod_0(32607));
+				Thread.Sleep(5000);
+				smethod_9();
+				Environment.Exit(0);
+			}
+			else
+			{
+				smethod_7(ContextConsumer.smethod_0(32705));
+				Thread.Sleep(1000);
+			}
+		}
+		catch (Exception ex)
+		{
+			// An exception is logged and shown but does not exit, so gamePath may stay empty.
+			ParserTagStruct.smethod_0().method_1(ContextConsumer.smethod_0(32703));
+			ParserTagStruct.smethod_0().method_0(ex);
+			smethod_8(ContextConsumer.smethod_0(32649));
+			smethod_9();
+		}
+		finally
+		{
+			// Adds a 1 s pause after every outcome.
+			Thread.Sleep(1000);
+		}
+	}
+
+	protected static void smethod_7(string message)
+	{
+		currentStatus = message;
+		// Requires searchForm, which CreateSearchForm sets, so this must only run during the
+		// search.
+		searchForm.method_15(message);
+	}
+
+	protected static void smethod_8(string message)
+	{
+		searchForm.method_16(message);
+	}
+
+	protected static void smethod_9()
+	{
+		// Calls method_0 only when every link in the chain is non-null.
+		if (!(Method.smethod_0().ViewParameter()?.VerifyParameter == null))
+		{
+			Method.smethod_0().ViewParameter().VerifyParameter.method_0();
+		}
+	}
+
+	internal static bool StartVisitor()
+	{
+		return true;
+	}
+
+	internal static bool AwakeVisitor()
+	{
+		return false;
+	}
+}
