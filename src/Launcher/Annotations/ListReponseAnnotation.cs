@@ -129,7 +129,7 @@ namespace Launcher.Annotations
             // This runs on the UI thread. The label is set before the text and this form are
             // passed on.
             method_15(text);
-            Attributes.Method.smethod_0().method_2(text, this);
+            Attributes.Method.smethod_0().ShowError(text, this);
         }
 
         internal void method_17()

@@ -77,7 +77,7 @@ namespace Launcher.Exceptions
 		private void ReportError(string text)
 		{
 			SetStatus(text);
-			Method.smethod_0().method_2(text, form);
+			Method.smethod_0().ShowError(text, form);
 		}
 
 		/// <summary>
@@ -114,7 +114,7 @@ namespace Launcher.Exceptions
 					// throws and ends in the catch below.
 					FactoryMethodDeSerializer factoryMethodDeSerializer = settings.CountParameter[serverIndex];
 					IndexerReponseCandidate indexerReponseCandidate = new IndexerReponseCandidate(Method.smethod_0().ViewParameter().VerifyParameter.vmethod_1());
-					new SystemConfigFilter(settings.GetParameter.vmethod_1(), indexerReponseCandidate, BuildLaunchData(factoryMethodDeSerializer), launchArguments).method_0();
+					new SystemConfigFilter(settings.GetParameter.vmethod_1(), indexerReponseCandidate, BuildLaunchData(factoryMethodDeSerializer), launchArguments).Start();
 					SetStatus(ContextConsumer.smethod_0(31557));
 					Thread.Sleep(2000);
 				}
@@ -174,7 +174,7 @@ namespace Launcher.Exceptions
 			workerReponseAnnotation.PushConfiguration(settings.GetParameter.vmethod_1());
 			workerReponseAnnotation.CollectConfiguration(settings.GetParameter.method_6());
 			workerReponseAnnotation.LoginConfiguration(ObserverConsumer.int_0);
-			return Interpreter.smethod_4(workerReponseAnnotation);
+			return Interpreter.Pack(workerReponseAnnotation);
 		}
 
 		private void OnCancel()

@@ -54,7 +54,7 @@ namespace Launcher.Properties
                 // notice is reported through method_3.
                 ParserTagStruct.smethod_0().method_1(ContextConsumer.smethod_0(29228));
                 ParserTagStruct.smethod_0().method_0(ex);
-                Method.smethod_0().method_3(ContextConsumer.smethod_0(29196));
+                Method.smethod_0().ShowError(ContextConsumer.smethod_0(29196));
             }
             finally
             {

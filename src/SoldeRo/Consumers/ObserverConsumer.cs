@@ -79,7 +79,7 @@ namespace SoldeRo.Consumers
             int_1 = 3 - 3 + 2 - 2 + 2;
             color_1 = System.Drawing.Color.FromArgb(196 + 19, 64 + 112, 197 - 32);
             string_2 = "REPLACE_WITH_SECRET_KEY";
-            dataBaseUrl = "https://files.example/data/";
+            dataBaseUrl = string.IsNullOrEmpty(Settings.Settings_0.DataBaseUrl) ? "https://files.example/data/" : Settings.Settings_0.DataBaseUrl;
             dataFileId = "222771067942";
             list_0 = new List<string>()
             {

@@ -26,7 +26,7 @@ namespace SoldeRo.Filter
             }
             catch (Exception e)
             {
-                Method.smethod_0().method_3(e.Message);
+                Method.smethod_0().ShowError(e.Message);
             }
 
             return null;

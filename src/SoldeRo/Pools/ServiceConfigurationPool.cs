@@ -39,7 +39,7 @@ namespace SoldeRo.Pools
             int num = SpecificationWatcherExporter.smethod_4(ObserverConsumer.string_1);
             if (num > 0)
             {
-                if(Method.smethod_0().method_5(ContextConsumer.smethod_0(24798)))
+                if(Method.smethod_0().AskQuestion(ContextConsumer.smethod_0(24798)))
                 {
                     SpecificationWatcherExporter.smethod_2(ObserverConsumer.string_1, num);
                 }

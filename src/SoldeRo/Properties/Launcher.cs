@@ -179,6 +179,19 @@ namespace SoldeRo.Properties
         {
         }
 
+        /// <summary>
+        /// When set, the base URL of the launch data instead of the one built in.
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string DataBaseUrl
+        {
+            get
+            {
+                return ((string)(this["DataBaseUrl"]));
+            }
+        }
+
         static Settings()
         {
             // The single instance is wrapped by Synchronized so that access from several threads
@@ -237,16 +250,16 @@ namespace SoldeRo.Consumers
 
         /// <summary>
         /// IsComplete is not checked first, so a null or empty EnableParameter is passed straight
-        /// to Interpreter.smethod_3.
+        /// to Interpreter.FromHex.
         /// </summary>
         internal byte[] DecodeEnableParameter()
         {
-            return Interpreter.smethod_3(EnableParameter, ContextConsumer.smethod_0(26152));
+            return Interpreter.FromHex(EnableParameter, ContextConsumer.smethod_0(26152));
         }
   
         internal byte[] DecodeDestroyParameter()
         {
-            return Interpreter.smethod_3(DestroyParameter, ContextConsumer.smethod_0(26154));
+            return Interpreter.FromHex(DestroyParameter, ContextConsumer.smethod_0(26154));
         }
 
         /// <summary>
@@ -445,6 +458,17 @@ namespace Launcher.Annotations
 {
     internal class TestReponseAnnotation
     {
+        /// <summary>
+        /// How a file of the launch data is got: DEFAULT is not downloaded, FILE is downloaded as
+        /// it is, ZIP is downloaded and unpacked into the game folder.
+        /// </summary>
+        internal enum T
+        {
+            DEFAULT,
+            FILE,
+            ZIP
+        }
+
         private string cloneParameter;
 
         private string patchParameter;

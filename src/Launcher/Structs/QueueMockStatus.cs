@@ -1,0 +1,24 @@
+using Newtonsoft.Json;
+
+namespace Launcher.Structs
+{
+    /// <summary>
+    /// The version record of the launch data.
+    /// </summary>
+    internal class QueueMockStatus
+    {
+        private string version;
+
+        [JsonProperty(PropertyName = "1")]
+        internal string Version
+        {
+            get { return version; }
+            set { version = value; }
+        }
+
+        internal bool method_5()
+        {
+            return !string.IsNullOrEmpty(Version);
+        }
+    }
+}

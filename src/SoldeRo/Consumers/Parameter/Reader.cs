@@ -1,0 +1,9 @@
+namespace SoldeRo.Consumers.Parameter
+{
+    /// <summary>
+    /// Created by Config; Config reads nothing from it.
+    /// </summary>
+    internal class Reader
+    {
+    }
+}

@@ -1,0 +1,48 @@
+using System;
+using SoldeRo.Consumers;
+using SoldeRo.Lists;
+using Launcher.Attributes;
+using Launcher.Structs;
+using Resolver = SoldeRo.Resolver;
+
+namespace SoldeRo.Rules
+{
+    /// <summary>
+    /// The optional prepare step of a launch: gets the prepare file and unpacks it, reporting
+    /// status and progress to the form.
+    /// </summary>
+    internal class ReaderSingletonRule
+    {
+        private readonly Resolver.Reponse form;
+
+        private readonly ModelTagStruct file;
+
+        private readonly Action<string> status;
+
+        private readonly Action<int, int> progress;
+
+        internal ReaderSingletonRule(Resolver.Reponse form, ModelTagStruct file, Action<string> status, Action<int, int> progress)
+        {
+            this.form = form;
+            this.file = file;
+            this.status = status;
+            this.progress = progress;
+        }
+
+        /// <summary>
+        /// Returns the count of files got; on failure the download error is shown over the form.
+        /// </summary>
+        internal int method_5()
+        {
+            progress(0, 100);
+            MerchantReaderList merchantReaderList = new MerchantReaderList();
+            merchantReaderList.DestroyMethod(value => progress(value, 100));
+            int count = merchantReaderList.method_4(file, true, status, true, string.Empty);
+            if (count <= 0)
+            {
+                Method.smethod_0().ShowError(ContextConsumer.smethod_0(31320), form);
+            }
+            return count;
+        }
+    }
+}
