@@ -87,7 +87,7 @@ namespace Launcher.Templates
         [DllImport("user32.dll", EntryPoint = "SetWindowsHookEx")]
         internal static extern IntPtr smethod_2(GenericFontFamilies hookType, Candidate callback, IntPtr module, uint threadId);
 
-        [DllImport("kernel32.dll", EntryPoint = "GetCurrentThreadId")]
+        [DllImport("kernel32", EntryPoint = "GetCurrentThreadId")]
         internal static extern int smethod_3();
 
         [DllImport("user32.dll", EntryPoint = "CallNextHookEx")]

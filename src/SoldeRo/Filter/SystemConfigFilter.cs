@@ -32,7 +32,7 @@ namespace SoldeRo.Filter
 			try
 			{
 				ThreadPool.QueueUserWorkItem(new WaitCallback(this.ServePipe), null);
-				using (Process process = Tag.smethod_1(this.path))
+				using (Process process = Tag.smethod_2(this.path, this.argument))
 				{
 					new Config().method_0();
 					Thread.Sleep(50);
