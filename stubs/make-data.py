@@ -1,11 +1,11 @@
 #!/usr/bin/env python3
 """Makes the stand-in launch data that stubs/start.sh serves and the game folder it starts in.
 
-    python3 stubs/make-data.py RUN_DIR BASE_URL CLIENT_EXE
+    python3 stubs/make-data.py RUN_DIR BASE_URL CLIENT_EXE PREPARE_EXE
 
 RUN_DIR/www        what the stand-in server serves: the launch data JSON (named by the file id
                    that ObserverConsumer appends to the base URL), the client, the game files zip
-                   and the prepare zip
+                   and the prepare program
 RUN_DIR/game       the game folder: Sprite.idx, the launcher in launcher/, and launcher32314, the
                    file beside the launcher that names this folder
 RUN_DIR/game25313data.zip
@@ -37,7 +37,7 @@ def encrypt_config(text, key):
     return base64.b64encode(cipher).decode("ascii")
 
 
-def main(run_dir, base_url, client_exe):
+def main(run_dir, base_url, client_exe, prepare_exe):
     www = os.path.join(run_dir, "www")
     game = os.path.join(run_dir, "game")
     os.makedirs(www, exist_ok=True)
@@ -46,7 +46,7 @@ def main(run_dir, base_url, client_exe):
     open(os.path.join(game, "launcher32314"), "w").close()
     shutil.copy(client_exe, os.path.join(www, "GameClient.exe"))
     make_zip(os.path.join(www, "data.zip"), {"data/Sprite.spr": "sprites", "data/Map.idx": "maps"})
-    make_zip(os.path.join(www, "patch.zip"), {"patch/Patch.txt": "prepared"})
+    shutil.copy(prepare_exe, os.path.join(www, "Prepare.exe"))
     with open(game + "25313data.zip", "w") as config:
         config.write(encrypt_config("[Options]\r\nScreen = 800 600\r\nSound = 1\r\n@", KEY))
     data = {
@@ -55,7 +55,7 @@ def main(run_dir, base_url, client_exe):
         "3": [{
             "1": "SampleWorld",
             "3": {"1": "GameClient.exe", "2": base_url + "GameClient.exe", "3": "FILE"},
-            "4": {"1": "patch.zip", "2": base_url + "patch.zip", "3": "ZIP"},
+            "4": {"1": "Prepare.exe", "2": base_url + "Prepare.exe", "3": "FILE"},
             "5": [{"1": "Server1", "2": "127.0.0.1", "3": "7000"},
                   {"1": "BadPort", "2": "127.0.0.1", "3": "port"}],
             "6": {},
@@ -69,4 +69,4 @@ def main(run_dir, base_url, client_exe):
 
 
 if __name__ == "__main__":
-    main(*sys.argv[1:4])
+    main(*sys.argv[1:5])

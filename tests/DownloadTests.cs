@@ -3,7 +3,9 @@ using System.IO;
 using System.Text;
 using ICSharpCode.SharpZipLib.Zip;
 using Launcher.Structs;
+using SoldeRo.Consumers;
 using SoldeRo.Lists;
+using SoldeRo.Rules;
 using Xunit;
 
 namespace SoldeRo.Tests
@@ -63,6 +65,21 @@ namespace SoldeRo.Tests
                 Assert.Equal("old", File.ReadAllText(Path.Combine(game, "client")));
                 Assert.Equal(1, new MerchantReaderList().method_4(file, true, null, true, string.Empty));
                 Assert.Equal("new", File.ReadAllText(Path.Combine(game, "client")));
+            }
+        }
+
+        [Fact]
+        public void PrepareStepStartsTheProgramAndPutsTheWatchersErrorInTheStatus()
+        {
+            Support.UseGameFolder();
+            using (DataServer server = new DataServer())
+            {
+                // Any assembly is a program that Mono starts; this one has no entry point and ends.
+                server.Files["prepare.exe"] = File.ReadAllBytes(typeof(DownloadTests).Assembly.Location);
+                List<string> status = new List<string>();
+                ModelTagStruct file = new ModelTagStruct { PostMethod = "prepare.exe", FindMethod = DataServer.BaseUrl + "prepare.exe", SetupMethod = "FILE" };
+                Assert.Equal(1, new ReaderSingletonRule(null, file, status.Add, (value, maximum) => { }).method_5());
+                Assert.Equal(string.Format(ContextConsumer.smethod_0(32347), 1), status[status.Count - 1]);
             }
         }
     }

@@ -1,15 +1,18 @@
 using System;
+using System.Threading;
 using SoldeRo.Consumers;
 using SoldeRo.Lists;
 using Launcher.Attributes;
+using Launcher.Exporters;
 using Launcher.Structs;
+using Launcher.Wrappers;
 using Resolver = SoldeRo.Resolver;
 
 namespace SoldeRo.Rules
 {
     /// <summary>
-    /// The optional prepare step of a launch: gets the prepare file and unpacks it, reporting
-    /// status and progress to the form.
+    /// The optional prepare step of a launch: gets the prepare program, starts it and follows its
+    /// window, reporting status and progress to the form.
     /// </summary>
     internal class ReaderSingletonRule
     {
@@ -30,7 +33,8 @@ namespace SoldeRo.Rules
         }
 
         /// <summary>
-        /// Returns the count of files got; on failure the download error is shown over the form.
+        /// Returns the count of files got; on failure the download error is shown over the form and
+        /// nothing is started.
         /// </summary>
         internal int method_5()
         {
@@ -41,6 +45,18 @@ namespace SoldeRo.Rules
             if (count <= 0)
             {
                 Method.smethod_0().ShowError(ContextConsumer.smethod_0(31320), form);
+                return count;
+            }
+            Tag.smethod_1(file.vmethod_1());
+            InvocationWatcherExporter watcher = new InvocationWatcherExporter(progress);
+            watcher.method_1();
+            while (watcher.RegisterMethod())
+            {
+                Thread.Sleep(100);
+            }
+            if (watcher.LogoutMethod() != string.Empty)
+            {
+                status(watcher.LogoutMethod());
             }
             return count;
         }
