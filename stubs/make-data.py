@@ -6,8 +6,8 @@
 RUN_DIR/www        what the stand-in server serves: the launch data JSON (named by the file id
                    that ObserverConsumer appends to the base URL), the client, the game files zip
                    and the prepare program
-RUN_DIR/game       the game folder: Sprite.idx, the launcher in launcher/, and launcher32314, the
-                   file beside the launcher that names this folder
+RUN_DIR/game       the game folder: the launcher in launcher/ with Sprite.idx beside it, and
+                   launcher32314, the file beside the launcher that names this folder
 RUN_DIR/game25313data.zip
                    the client config text that Config reads: GZip with a length prefix, Base64,
                    AES-256-ECB with the MD5 key of the data's key, Base64
@@ -42,7 +42,7 @@ def main(run_dir, base_url, client_exe, prepare_exe):
     game = os.path.join(run_dir, "game")
     os.makedirs(www, exist_ok=True)
     os.makedirs(os.path.join(game, "launcher"), exist_ok=True)
-    open(os.path.join(game, "Sprite.idx"), "wb").close()
+    open(os.path.join(game, "launcher", "Sprite.idx"), "wb").close()
     open(os.path.join(game, "launcher32314"), "w").close()
     shutil.copy(client_exe, os.path.join(www, "GameClient.exe"))
     make_zip(os.path.join(www, "data.zip"), {"data/Sprite.spr": "sprites", "data/Map.idx": "maps"})

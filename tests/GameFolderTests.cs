@@ -46,5 +46,14 @@ namespace SoldeRo.Tests
                 Registry.CurrentUser.DeleteSubKeyTree("32462");
             }
         }
+
+        [Fact]
+        public void ParentPathIsTheGameFolderCutAtItsLastPart()
+        {
+            string parent = Path.GetTempPath().TrimEnd('/');
+            Support.SetStatic(typeof(Map), "gamePath", parent + "32460game");
+            Support.SetStatic(typeof(Map), "parentPath", string.Empty);
+            Assert.Equal(parent, Map.smethod_2());
+        }
     }
 }

@@ -2,8 +2,10 @@ using System;
 using System.IO;
 using System.IO.Compression;
 using System.IO.Pipes;
+using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
+using System.Windows.Forms;
 using Launcher.Annotations;
 using Launcher.Exceptions;
 using Launcher.Properties;
@@ -79,6 +81,8 @@ namespace SoldeRo.Tests
         {
             string game = Support.UseGameFolder();
             HelperMethodDeSerializer data = Support.UseData();
+            // Config builds its file path from the game folder once; it is built again here.
+            typeof(Config).TypeInitializer.Invoke(null, null);
             File.WriteAllText(game + "25313data.zip", Encrypt("[A]\r\nB = 12\r\n@", "key"));
             string pidFile = data.VerifyParameter.vmethod_1();
             string configFile = Environment.GetFolderPath(Environment.SpecialFolder.Templates) + "25143data.zip";
@@ -94,6 +98,30 @@ namespace SoldeRo.Tests
             // The 8-byte header, one byte for each of the 12 coded characters (letters are not
             // coded), then 4 zero bytes and the 132 bytes of Identifier.
             Assert.Equal(8 + 12 + 136, File.ReadAllBytes(configFile).Length);
+        }
+
+        [Fact]
+        public void StartWithoutTheConfigStillServesAndFollowsTheClient()
+        {
+            Support.UseGameFolder();
+            HelperMethodDeSerializer data = Support.UseData();
+            typeof(Config).TypeInitializer.Invoke(null, null);
+            string pidFile = data.VerifyParameter.vmethod_1();
+            File.Delete(pidFile);
+            byte[] payload = { 1, 2, 3 };
+            using (Timer closer = new Timer { Interval = 200 })
+            {
+                closer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().ToList().ForEach(form => form.Close());
+                // Closes the error box that the missing file brings up.
+                closer.Start();
+                new SystemConfigFilter("/bin/true", new IndexerReponseCandidate(pidFile), payload, string.Empty).Start();
+            }
+            using (NamedPipeClientStream pipe = new NamedPipeClientStream(".", "21812", PipeDirection.InOut))
+            {
+                pipe.Connect(5000);
+                Assert.Equal(payload, new BinaryReader(pipe).ReadBytes(payload.Length));
+            }
+            Assert.True(int.Parse(File.ReadAllText(pidFile)) > 0);
         }
     }
 }

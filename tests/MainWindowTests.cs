@@ -1,8 +1,13 @@
+using System;
+using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using Launcher.Templates;
+using SoldeRo.Bridges;
 using SoldeRo.Candidates;
 using SoldeRo.Common;
+using SoldeRo.Lists;
+using SoldeRo.Pools;
 using Xunit;
 
 namespace SoldeRo.Tests
@@ -40,6 +45,50 @@ namespace SoldeRo.Tests
                 }
                 Assert.True(done);
                 Assert.NotEqual(uiThread, workThread);
+            }
+        }
+
+        [Fact]
+        public void ImagesHandedBackToTheirControlsStayUsable()
+        {
+            Support.UseData();
+            using (Configuration window = new Configuration())
+            {
+                Broadcaster titleBar = (Broadcaster)window.Controls["titleBar"];
+                titleBar.DeleteConfig(titleBar.InterruptConfig());
+                titleBar.WriteConfig(new Bitmap(4, 4));
+                titleBar.WriteConfig(titleBar.PopConfig());
+                GetterSingletonBridge argumentsBox = (GetterSingletonBridge)window.Controls["argumentsBox"];
+                argumentsBox.CheckConfig(new Bitmap(4, 4));
+                argumentsBox.CheckConfig(argumentsBox.PushConfig());
+                foreach (Bitmap image in new[] { titleBar.InterruptConfig(), titleBar.PopConfig(), argumentsBox.PushConfig() })
+                {
+                    using (Graphics graphics = Graphics.FromImage(new Bitmap(8, 8)))
+                    {
+                        graphics.DrawImage(image, 0, 0);
+                    }
+                }
+            }
+        }
+
+        [Fact]
+        public void ServerListPopupGrowsToItsFullHeightWhenTheIntervalIsLongerThanItsHeight()
+        {
+            Support.UseData();
+            using (Configuration window = new Configuration())
+            {
+                ValInstanceTemplate servers = (ValInstanceTemplate)window.Controls["serverBox"];
+                servers.CallSingleton(100);
+                using (Indexer popup = new Indexer(null, servers))
+                {
+                    Support.Call(popup, "Indexer_Shown", popup, EventArgs.Empty);
+                    for (int i = 0; i < 100; i++)
+                    {
+                        Support.Call(popup, "GrowTimer_Tick", popup, EventArgs.Empty);
+                    }
+                    // Two rows of 30 px with a 1 px border: 2 * 31 + 2.
+                    Assert.Equal(64, popup.Height);
+                }
             }
         }
     }

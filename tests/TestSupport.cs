@@ -28,36 +28,38 @@ namespace SoldeRo.Tests
         {
             listener.Prefixes.Add(BaseUrl);
             listener.Start();
-            new Thread(Serve) { IsBackground = true }.Start();
+            listener.BeginGetContext(Serve, null);
         }
 
-        private void Serve()
+        private void Serve(IAsyncResult result)
         {
-            while (listener.IsListening)
+            try
             {
-                try
+                HttpListenerContext context = listener.EndGetContext(result);
+                listener.BeginGetContext(Serve, null);
+                if (Files.TryGetValue(context.Request.Url.AbsolutePath.TrimStart('/'), out byte[] body))
                 {
-                    HttpListenerContext context = listener.GetContext();
-                    if (Files.TryGetValue(context.Request.Url.AbsolutePath.TrimStart('/'), out byte[] body))
-                    {
-                        context.Response.ContentLength64 = body.Length;
-                        context.Response.OutputStream.Write(body, 0, body.Length);
-                    }
-                    else
-                    {
-                        context.Response.StatusCode = 404;
-                    }
-                    context.Response.Close();
+                    context.Response.ContentLength64 = body.Length;
+                    context.Response.OutputStream.Write(body, 0, body.Length);
                 }
-                catch (Exception)
+                else
                 {
+                    context.Response.StatusCode = 404;
                 }
+                context.Response.Close();
+            }
+            catch (Exception)
+            {
             }
         }
 
         public void Dispose()
         {
             listener.Close();
+            // Mono ends the closed connections on pool threads; a test run that exits meanwhile
+            // can crash in Mono's thread abort, so they are given time to end. No thread waits
+            // in GetContext for the same reason.
+            Thread.Sleep(500);
         }
     }
 

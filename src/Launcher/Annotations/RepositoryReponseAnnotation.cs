@@ -9,6 +9,10 @@ namespace Launcher.Annotations
         public static int smethod_0()
         {
             var str = Config.smethod_0();
+            if (str == null)
+            {
+                return 0;
+            }
 
             int byteLength = str.Length;
             byte[] byteArray = new byte[byteLength];

@@ -15,7 +15,7 @@ namespace Launcher.Wrappers;
 
 /// <summary>
 /// Resolves the game folder and caches it in static fields. Once gamePath is non-empty, every
-/// getter returns it unchanged.
+/// getter but smethod_2 returns it unchanged; smethod_2 returns it cut at its last part.
 /// </summary>
 internal class Map
 {
@@ -44,7 +44,10 @@ internal class Map
 		{
 			gamePath = Path.GetDirectoryName(fileInfo.FullName);
 			RegistryKeyPermissionCheck readWriteSubTree = RegistryKeyPermissionCheck.ReadWriteSubTree;
-			Microsoft.Win32.Registry.CurrentUser.CreateSubKey(ContextConsumer.smethod_0(32270), readWriteSubTree)?.SetValue(ContextConsumer.smethod_0(32281), (object)gamePath, RegistryValueKind.ExpandString);
+			using (RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(ContextConsumer.smethod_0(32270), readWriteSubTree))
+			{
+				key?.SetValue(ContextConsumer.smethod_0(32281), (object)gamePath, RegistryValueKind.ExpandString);
+			}
 			return gamePath;
 		}
 		// Fallback order: HKCU through smethod_3, then HKLM through smethod_4, then the drive
@@ -80,14 +83,14 @@ internal class Map
 		FileInfo[] files = null;
 		try
 		{
-			// Folders that deny access or have vanished are skipped, and so are their subfolders,
-			// because files stays null.
+			// Folders that deny access, have vanished or cannot be read are skipped, and so are
+			// their subfolders, because files stays null.
 			files = directory.GetFiles(ContextConsumer.smethod_0(32273));
 		}
 		catch (UnauthorizedAccessException)
 		{
 		}
-		catch (DirectoryNotFoundException)
+		catch (IOException)
 		{
 		}
 		if (files != null)
@@ -99,10 +102,23 @@ internal class Map
 			{
 				gamePath = Path.GetDirectoryName(fileInfo.FullName);
 				RegistryKeyPermissionCheck readWriteSubTree = RegistryKeyPermissionCheck.ReadWriteSubTree;
-				Microsoft.Win32.Registry.CurrentUser.CreateSubKey(ContextConsumer.smethod_0(32485), readWriteSubTree)?.SetValue(ContextConsumer.smethod_0(32500), (object)gamePath, RegistryValueKind.ExpandString);
+				using (RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(ContextConsumer.smethod_0(32485), readWriteSubTree))
+				{
+					key?.SetValue(ContextConsumer.smethod_0(32500), (object)gamePath, RegistryValueKind.ExpandString);
+				}
 			}
-			// This call is outside the try, so its exceptions reach the catch in SearchDrives.
-			DirectoryInfo[] directories = directory.GetDirectories();
+			// A folder whose subfolders cannot be listed is skipped like one whose files cannot.
+			DirectoryInfo[] directories = new DirectoryInfo[0];
+			try
+			{
+				directories = directory.GetDirectories();
+			}
+			catch (UnauthorizedAccessException)
+			{
+			}
+			catch (IOException)
+			{
+			}
 			foreach (DirectoryInfo subDirectory in directories)
 			{
 				SearchDirectory(subDirectory);
@@ -116,13 +132,13 @@ internal class Map
 		{
 			return parentPath;
 		}
-		// smethod_4 returns gamePath when that is set, so parentPath can end up equal to gamePath.
-		parentPath = smethod_4();
-		if (!string.IsNullOrEmpty(parentPath))
+		// smethod_4 returns gamePath when that is set, or reads it from HKLM; either way the path
+		// is cut below.
+		string text = smethod_4();
+		if (string.IsNullOrEmpty(text))
 		{
-			return parentPath;
+			text = smethod_0();
 		}
-		string text = smethod_0();
 		if (string.IsNullOrEmpty(text))
 		{
 			return string.Empty;

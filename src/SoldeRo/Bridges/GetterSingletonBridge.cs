@@ -176,6 +176,10 @@ namespace SoldeRo.Bridges
 
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing && hoverImage != null)
+			{
+				hoverImage.Dispose();
+			}
 			base.Dispose(disposing);
 		}
 
@@ -333,12 +337,12 @@ namespace SoldeRo.Bridges
 		public void CheckConfig(Bitmap value)
 		{
 			// The previous bitmap is disposed, so the caller hands over ownership. Passing the
-			// current bitmap again disposes the image that is then kept.
+			// current bitmap again keeps it.
 			var bitmap = hoverImage;
 			hoverImage = value;
 			try
 			{
-				if (bitmap != null)
+				if (bitmap != null && bitmap != value)
 				{
 					bitmap.Dispose();
 				}
@@ -452,6 +456,7 @@ namespace SoldeRo.Bridges
 					// The text lines up with the text box. With 15-pixel left and top panels it is
 					// drawn at (16, 16), the text box location.
 					e.Graphics.DrawString(placeholder, textBox.Font, brush, InstantiateIdentifier() + 1, FillIdentifier() + 1);
+					format.Dispose();
 				}
 				finally
 				{

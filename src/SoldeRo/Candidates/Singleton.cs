@@ -60,7 +60,7 @@ namespace SoldeRo.Candidates
                 Environment.Exit(1);
             }
 
-            if (File.Exists(Environment.CurrentDirectory + @"\Sprite.idx"))
+            if (File.Exists(Path.Combine(Application.StartupPath, "Sprite.idx")))
             {
                 string_0 = Application.StartupPath;
 

@@ -37,6 +37,10 @@ namespace SoldeRo.Filter
         public void method_0()
         {
             var str = smethod_0();
+            if (str == null)
+            {
+                return;
+            }
             int byteLength = str.Length;
             byte[] byteArray = new byte[byteLength + 144];
 
@@ -249,7 +253,11 @@ namespace SoldeRo.Filter
                 originalStream.Position = 0;
                 using (var decompressionStream = new System.IO.Compression.GZipStream(originalStream, System.IO.Compression.CompressionMode.Decompress))
                 {
-                    decompressionStream.Read(buffer, 0, buffer.Length);
+                    int offset = 0, count;
+                    while (offset < buffer.Length && (count = decompressionStream.Read(buffer, offset, buffer.Length - offset)) > 0)
+                    {
+                        offset += count;
+                    }
                 }
                 return System.Text.Encoding.UTF8.GetString(buffer);
             }

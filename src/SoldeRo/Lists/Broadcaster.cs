@@ -85,13 +85,14 @@ namespace SoldeRo.Lists
         public void DeleteConfig(Bitmap value)
         {
             // The bar takes ownership of the bitmap it is given and disposes the one it replaces,
-            // so callers must not use the old one afterwards. Disposal errors are ignored so the
-            // new image is still shown. Passing null removes the title.
+            // so callers must not use the old one afterwards; handing back the one it holds keeps
+            // it. Disposal errors are ignored so the new image is still shown. Passing null
+            // removes the title.
             Image previous = this.titleImage;
             this.titleImage = value;
             try
             {
-                if (previous != null)
+                if (previous != null && previous != value)
                 {
                     previous.Dispose();
                 }
@@ -113,7 +114,7 @@ namespace SoldeRo.Lists
             this.backgroundImage = value;
             try
             {
-                if (previous != null)
+                if (previous != null && previous != value)
                 {
                     previous.Dispose();
                 }

@@ -145,9 +145,9 @@ namespace SoldeRo.Pools
 
         private void GrowTimer_Tick(object sender, EventArgs e)
         {
-            // Each tick grows the popup by targetHeight / interval. For example, 95 / 10 gives 9
-            // px per tick. The last step is clamped to targetHeight exactly.
-            int num = this.targetHeight / this.growTimer.Interval;
+            // Each tick grows the popup by targetHeight / interval, at least 1 px. For example,
+            // 95 / 10 gives 9 px per tick. The last step is clamped to targetHeight exactly.
+            int num = Math.Max(1, this.targetHeight / this.growTimer.Interval);
             if (this.Height + num >= this.targetHeight)
             {
                 this.Height = this.targetHeight;
