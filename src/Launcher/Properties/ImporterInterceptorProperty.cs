@@ -7,7 +7,7 @@ namespace Launcher.Properties
 			int num = data.Length - 1;
 			for (int i = 0; i < num; i++)
 			{
-				data[i] = (byte)((int)data[i] ^ (int)data[i + 1]);
+				data[i] = (byte)(data[i] ^ data[i + 1]);
 			}
 		}
 
@@ -15,7 +15,7 @@ namespace Launcher.Properties
 		{
 			for (int i = data.Length - 2; i >= 0; i--)
 			{
-				data[i] = (byte)((int)data[i] ^ (int)data[i + 1]);
+				data[i] = (byte)(data[i] ^ data[i + 1]);
 			}
 		}
 

@@ -80,8 +80,8 @@ namespace Launcher.Properties
             // last step that runs.
             PropertyInterceptorProperty.candidates = new List<SchemaIndexerClass>()
             {
-                (SchemaIndexerClass) WatcherReponseCandidate.smethod_0(),
-                (SchemaIndexerClass) SoldeRo.Candidates.Mock.smethod_0()
+                WatcherReponseCandidate.smethod_0(),
+                SoldeRo.Candidates.Mock.smethod_0()
             };
         }
 

@@ -65,7 +65,7 @@ namespace Launcher.Templates
 
         private void InitializeComponent()
         {
-            this.components = (IContainer)new Container();
+            this.components = new Container();
             this.animationTimer = new Timer(this.components);
             this.SuspendLayout();
             this.Name = ContextConsumer.smethod_0(28056);
@@ -265,7 +265,7 @@ namespace Launcher.Templates
         internal List<string> method_4()
         {
             // Returns a copy, so changes made by the caller do not reach the internal list.
-            return new List<string>((IEnumerable<string>)this.items);
+            return new List<string>(this.items);
         }
 
         internal int method_5()
@@ -307,14 +307,13 @@ namespace Launcher.Templates
             {
                 if (this.ClientRectangle.Width > 0)
                 {
-                    using (Brush brush = (Brush)new SolidBrush(this.method_0() ? this.selectedForeColor : ObserverConsumer.color_0))
+                    using (Brush brush = new SolidBrush(this.method_0() ? this.selectedForeColor : ObserverConsumer.color_0))
                     {
                         StringFormat format = new StringFormat();
                         format.LineAlignment = StringAlignment.Center;
                         // The text is drawn 4 px from the left and centred vertically on half the
                         // client height.
-                        int num = this.ClientRectangle.Height / 2;
-                        e.Graphics.DrawString(text, this.Font, brush, 4f, (float)num, format);
+                        e.Graphics.DrawString(text, this.Font, brush, 4f, this.ClientRectangle.Height / 2, format);
                     }
                 }
             }
@@ -324,7 +323,7 @@ namespace Launcher.Templates
             {
                 if (this.disabledImage != null)
                 {
-                    e.Graphics.DrawImage((Image)this.disabledImage, this.imageLocation.X, this.imageLocation.Y, this.disabledImage.Width, this.disabledImage.Height);
+                    e.Graphics.DrawImage(this.disabledImage, this.imageLocation.X, this.imageLocation.Y, this.disabledImage.Width, this.disabledImage.Height);
                     return;
                 }
                 if (this.arrowFrames == null)
@@ -332,7 +331,7 @@ namespace Launcher.Templates
                 int height = this.arrowFrames.Height;
                 Rectangle destRect = new Rectangle(this.imageLocation.X, this.imageLocation.Y, this.frameWidth, height);
                 Rectangle srcRect = new Rectangle(0, 0, this.frameWidth, height);
-                e.Graphics.DrawImage((Image)this.arrowFrames, destRect, srcRect, GraphicsUnit.Pixel);
+                e.Graphics.DrawImage(this.arrowFrames, destRect, srcRect, GraphicsUnit.Pixel);
             }
             else
             {
@@ -344,7 +343,7 @@ namespace Launcher.Templates
                 int height = this.arrowFrames.Height;
                 Rectangle destRect = new Rectangle(this.imageLocation.X, this.imageLocation.Y, this.frameWidth, height);
                 Rectangle srcRect = new Rectangle(num, 0, this.frameWidth, height);
-                e.Graphics.DrawImage((Image)this.arrowFrames, destRect, srcRect, GraphicsUnit.Pixel);
+                e.Graphics.DrawImage(this.arrowFrames, destRect, srcRect, GraphicsUnit.Pixel);
             }
         }
 

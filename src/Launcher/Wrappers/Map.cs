@@ -46,7 +46,7 @@ internal class Map
 			RegistryKeyPermissionCheck readWriteSubTree = RegistryKeyPermissionCheck.ReadWriteSubTree;
 			using (RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(ContextConsumer.smethod_0(32270), readWriteSubTree))
 			{
-				key?.SetValue(ContextConsumer.smethod_0(32281), (object)gamePath, RegistryValueKind.ExpandString);
+				key?.SetValue(ContextConsumer.smethod_0(32281), gamePath, RegistryValueKind.ExpandString);
 			}
 			return gamePath;
 		}
@@ -95,16 +95,15 @@ internal class Map
 		}
 		if (files != null)
 		{
-			FileInfo[] array = files;
 			// Each match overwrites gamePath and the registry value, and the search continues. The
 			// last file found wins.
-			foreach (FileInfo fileInfo in array)
+			foreach (FileInfo fileInfo in files)
 			{
 				gamePath = Path.GetDirectoryName(fileInfo.FullName);
 				RegistryKeyPermissionCheck readWriteSubTree = RegistryKeyPermissionCheck.ReadWriteSubTree;
 				using (RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(ContextConsumer.smethod_0(32485), readWriteSubTree))
 				{
-					key?.SetValue(ContextConsumer.smethod_0(32500), (object)gamePath, RegistryValueKind.ExpandString);
+					key?.SetValue(ContextConsumer.smethod_0(32500), gamePath, RegistryValueKind.ExpandString);
 				}
 			}
 			// A folder whose subfolders cannot be listed is skipped like one whose files cannot.
@@ -218,7 +217,7 @@ internal class Map
 				DriveInfo driveInfo = new DriveInfo(name);
 				if (!driveInfo.IsReady)
 				{
-					Console.WriteLine(ContextConsumer.smethod_0(32639), (object)driveInfo.Name);
+					Console.WriteLine(ContextConsumer.smethod_0(32639), driveInfo.Name);
 				}
 				else
 				{

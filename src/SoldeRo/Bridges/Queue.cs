@@ -72,8 +72,7 @@ internal abstract class Queue
 	/// </summary>
 	protected IntPtr method_0()
 	{
-		int num = AwakeMethod() + 1;
-		DisableMethod(num);
+		DisableMethod(AwakeMethod() + 1);
 		IntPtr intPtr;
 		if ((intPtr = AttributeInstanceTemplate.smethod_20(null, ContextConsumer.smethod_0(32328))) != IntPtr.Zero)
 		{

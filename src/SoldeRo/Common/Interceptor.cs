@@ -25,13 +25,10 @@ namespace SoldeRo.Common
         {
             this.InitializeComponent();
             this.hovered = false;
-            int num = 1;
-            this.borderWidth = num;
+            this.borderWidth = 1;
             this.borderColor = Color.FromArgb(62, 70, 85);
-            int num1 = 0;
-            this.index = num1;
-            string str = string.Empty;
-            this.itemText = str;
+            this.index = 0;
+            this.itemText = string.Empty;
             this.normalBackColor = Color.FromArgb(32, 35, 44);
             // By default the hover colour equals the normal colour, so hovering shows no change
             // until SetHoverBackColor is given a different colour.
@@ -101,12 +98,12 @@ namespace SoldeRo.Common
             base.OnPaint(e);
             if (this.borderWidth > 0)
             {
-                using (Brush brush = (Brush)new SolidBrush(this.borderColor))
+                using (Brush brush = new SolidBrush(this.borderColor))
                     e.Graphics.FillRectangle(brush, 0, this.ClientRectangle.Bottom - this.borderWidth, this.ClientRectangle.Width, this.borderWidth);
             }
             if (string.IsNullOrEmpty(this.itemText))
                 return;
-            using (Brush brush = (Brush)new SolidBrush(this.textColor))
+            using (Brush brush = new SolidBrush(this.textColor))
             {
                 StringFormat format = new StringFormat();
                 format.LineAlignment = StringAlignment.Center;

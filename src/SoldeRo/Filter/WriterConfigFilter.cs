@@ -204,8 +204,7 @@ namespace SoldeRo.Filter
 
 		internal static string DecryptString(string text)
 		{
-			byte[] array = Convert.FromBase64String(text);
-			return Encoding.UTF8.GetString(WriterConfigFilter.Decrypt(array));
+			return Encoding.UTF8.GetString(WriterConfigFilter.Decrypt(Convert.FromBase64String(text)));
 		}
 
 		internal static bool AssetVisitor()

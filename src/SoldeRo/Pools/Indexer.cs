@@ -31,8 +31,7 @@ namespace SoldeRo.Pools
             this.Cursor = Cursors.Hand;
             this.DoubleBuffered = true;
             this.BackColor = this.comboBox.QuerySingleton();
-            int num = this.comboBox.ExcludeSingleton();
-            this.Padding = new Padding(num);
+            this.Padding = new Padding(this.comboBox.ExcludeSingleton());
             this.CreateItems();
             this.Shown += new EventHandler(this.Indexer_Shown);
             this.FormClosing += new FormClosingEventHandler(this.Indexer_FormClosing);
@@ -44,12 +43,12 @@ namespace SoldeRo.Pools
                 return;
             if (!ownerForm.method_4())
                 return;
-            ownerForm.method_3().method_2((Form)this);
+            ownerForm.method_3().method_2(this);
         }
 
         private void InitializeComponent()
         {
-            this.components = (IContainer)new Container();
+            this.components = new Container();
             this.growTimer = new Timer(this.components);
             this.itemsPanel = new Panel();
             this.SuspendLayout();
@@ -61,7 +60,7 @@ namespace SoldeRo.Pools
             this.AutoScaleMode = AutoScaleMode.None;
             this.ClientSize = new Size(237, 262);
             this.ControlBox = false;
-            this.Controls.Add((Control)this.itemsPanel);
+            this.Controls.Add(this.itemsPanel);
             this.Font = new Font(ContextConsumer.smethod_0(29250), 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)129);
             this.FormBorderStyle = FormBorderStyle.None;
             this.MaximizeBox = false;
@@ -100,8 +99,8 @@ namespace SoldeRo.Pools
             {
                 string text = this.comboBox.method_6(index);
                 Interceptor interceptor = new Interceptor();
-                interceptor.Name = ContextConsumer.smethod_0(29264) + (object)index;
-                this.itemsPanel.Controls.Add((Control)interceptor);
+                interceptor.Name = ContextConsumer.smethod_0(29264) + index;
+                this.itemsPanel.Controls.Add(interceptor);
                 interceptor.SetBorderColor(this.comboBox.QuerySingleton());
                 interceptor.SetBorderWidth(this.comboBox.ExcludeSingleton());
                 interceptor.Dock = DockStyle.Top;
@@ -166,7 +165,7 @@ namespace SoldeRo.Pools
                 if (this.cachedBitmap != null)
                 {
                     this.cachedBitmap.Dispose();
-                    this.cachedBitmap = (Bitmap)null;
+                    this.cachedBitmap = null;
                 }
             }
             catch (Exception)

@@ -20,8 +20,7 @@ namespace SoldeRo.Resolver
 		private DirectoryInfo EnsureDirectory(string path)
 		{
 			DirectoryInfo directoryInfo = new DirectoryInfo(path);
-			bool exists = directoryInfo.Exists;
-			if (!exists)
+			if (!directoryInfo.Exists)
 			{
 				directoryInfo.Create();
 			}
@@ -32,16 +31,14 @@ namespace SoldeRo.Resolver
 		{
 			string result = string.Empty;
 			int num = path.LastIndexOf('\\');
-			bool flag = num > 0;
-			if (flag)
+			if (num > 0)
 			{
 				result = path.Substring(0, num);
 			}
 			else
 			{
 				num = path.LastIndexOf('/');
-				bool flag2 = num > 0;
-				if (flag2)
+				if (num > 0)
 				{
 					result = path.Substring(0, num);
 				}
@@ -52,11 +49,9 @@ namespace SoldeRo.Resolver
 		private void EnsureParentDirectory(DirectoryInfo root, string path)
 		{
 			string text = this.GetParentPath(path);
-			bool flag = !string.IsNullOrEmpty(text);
-			if (flag)
+			if (!string.IsNullOrEmpty(text))
 			{
-				bool flag2 = !Directory.Exists(Path.Combine(root.FullName, text));
-				if (flag2)
+				if (!Directory.Exists(Path.Combine(root.FullName, text)))
 				{
 					root.CreateSubdirectory(text);
 				}
@@ -80,8 +75,7 @@ namespace SoldeRo.Resolver
 				for (;;)
 				{
 					int num = zip.Read(buffer, 0, buffer.Length);
-					bool flag = num <= 0;
-					if (flag)
+					if (num <= 0)
 					{
 						break;
 					}
@@ -93,9 +87,8 @@ namespace SoldeRo.Resolver
 
 		internal bool Extract()
 		{
-			bool flag = this.source == null;
 			bool result;
-			if (flag)
+			if (this.source == null)
 			{
 				result = false;
 			}
@@ -120,8 +113,7 @@ namespace SoldeRo.Resolver
 									{
 										this.EnsureParentDirectory(targetDirectory, nextEntry.Name);
 										FileInfo fileInfo = new FileInfo(entryPath);
-										bool flag2 = fileInfo.Attributes != FileAttributes.Directory;
-										if (flag2)
+										if (fileInfo.Attributes != FileAttributes.Directory)
 										{
 											this.WriteEntry(zipInputStream, array, fileInfo);
 										}
