@@ -45,7 +45,7 @@ internal class InvocationWatcherExporter : Queue
 			// Waits at most 1000 × 10 ms, about 10 seconds, for the first child window.
 			for (int i = 0; i < 1000; i++)
 			{
-				intPtr2 = AttributeInstanceTemplate.smethod_19(intPtr, IntPtr.Zero, ContextConsumer.smethod_0(32317), null);
+				intPtr2 = AttributeInstanceTemplate.FindWindowEx(intPtr, IntPtr.Zero, ContextConsumer.smethod_0(32317), null);
 				if (intPtr2 != IntPtr.Zero)
 				{
 					break;
@@ -57,10 +57,10 @@ internal class InvocationWatcherExporter : Queue
 				return;
 			}
 			// The search starts after intPtr2, so mod is the next child of the same class.
-			IntPtr mod = AttributeInstanceTemplate.smethod_19(intPtr, intPtr2, ContextConsumer.smethod_0(32317), null);
+			IntPtr mod = AttributeInstanceTemplate.FindWindowEx(intPtr, intPtr2, ContextConsumer.smethod_0(32317), null);
 			double num = 4.1;
-			AttributeInstanceTemplate.Pool innerBounds;
-			AttributeInstanceTemplate.Pool outerBounds;
+			AttributeInstanceTemplate.RECT innerBounds;
+			AttributeInstanceTemplate.RECT outerBounds;
 			int lastFirst = -1;
 			int lastSecond = -1;
 			while (loadingWatcher.RegisterMethod())
@@ -70,12 +70,12 @@ internal class InvocationWatcherExporter : Queue
 				{
 					return;
 				}
-				AttributeInstanceTemplate.smethod_6(mod, out innerBounds);
-				AttributeInstanceTemplate.smethod_6(intPtr2, out outerBounds);
-				// Each extent is int_2 minus int_0 of its bounds. Both are scaled by the same
+				AttributeInstanceTemplate.GetWindowRect(mod, out innerBounds);
+				AttributeInstanceTemplate.GetWindowRect(intPtr2, out outerBounds);
+				// Each extent is Right minus Left of its bounds. Both are scaled by the same
 				// factor, 4.1.
-				int num3 = innerBounds.int_2 - innerBounds.int_0;
-				int num4 = outerBounds.int_2 - outerBounds.int_0;
+				int num3 = innerBounds.Right - innerBounds.Left;
+				int num4 = outerBounds.Right - outerBounds.Left;
 				int num5 = RequestReponseAnnotation.smethod_0(num3, num);
 				int num6 = RequestReponseAnnotation.smethod_0(num4, num);
 				// Reports only when a value changes, so there is no callback every 10 ms.

@@ -74,7 +74,7 @@ internal abstract class Queue
 	{
 		DisableMethod(AwakeMethod() + 1);
 		IntPtr intPtr;
-		if ((intPtr = AttributeInstanceTemplate.smethod_20(null, ContextConsumer.smethod_0(32328))) != IntPtr.Zero)
+		if ((intPtr = AttributeInstanceTemplate.FindWindow(null, ContextConsumer.smethod_0(32328))) != IntPtr.Zero)
 		{
 			return intPtr;
 		}

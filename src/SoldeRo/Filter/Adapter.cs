@@ -26,37 +26,37 @@ internal class Adapter : Queue
 	private void WaitForLoadingWindow(object state)
 	{
 		AssetMethod(value: false);
-		AttributeInstanceTemplate.smethod_18(true);
+		AttributeInstanceTemplate.BlockInput(true);
 		try
 		{
 			IntPtr intPtr = method_0();
 			// With no window found, this returns early. The finally still clears both the running
-			// flag and the smethod_18 setting.
+			// flag and the BlockInput setting.
 			if (intPtr == IntPtr.Zero)
 			{
 				return;
 			}
-			AttributeInstanceTemplate.smethod_18(false);
+			AttributeInstanceTemplate.BlockInput(false);
 			// The window is looked up again on every pass. If it closes before the text matches,
 			// the loop ends with completed still false.
 			while ((intPtr = method_0()) != IntPtr.Zero)
 			{
-				IntPtr intPtr2 = AttributeInstanceTemplate.smethod_19(intPtr, IntPtr.Zero, ContextConsumer.smethod_0(31104), "");
+				IntPtr intPtr2 = AttributeInstanceTemplate.FindWindowEx(intPtr, IntPtr.Zero, ContextConsumer.smethod_0(31104), "");
 				if (intPtr2 != IntPtr.Zero)
 				{
-					IntPtr intPtr3 = AttributeInstanceTemplate.smethod_21(intPtr2, AttributeInstanceTemplate.Annotation.const_4);
+					IntPtr intPtr3 = AttributeInstanceTemplate.GetWindow(intPtr2, AttributeInstanceTemplate.GetWindowCommand.GW_OWNER);
 					// The buffer is one longer than the reported length, and that same size is
 					// passed to the read below.
-					int num = AttributeInstanceTemplate.smethod_7(intPtr3, AttributeInstanceTemplate.ScannerAttributeKind.const_12, 0, 0) + 1;
+					int num = AttributeInstanceTemplate.SendMessage(intPtr3, AttributeInstanceTemplate.WindowMessage.WM_GETTEXTLENGTH, 0, 0) + 1;
 					StringBuilder stringBuilder = new StringBuilder(num);
-					AttributeInstanceTemplate.smethod_8(intPtr3, AttributeInstanceTemplate.ScannerAttributeKind.const_11, num, stringBuilder);
+					AttributeInstanceTemplate.SendMessage(intPtr3, AttributeInstanceTemplate.WindowMessage.WM_GETTEXT, num, stringBuilder);
 					if (stringBuilder.ToString().Contains(ContextConsumer.smethod_0(31120)))
 					{
-						// On a match this sets completed, clears the error text and sends const_14
+						// On a match this sets completed, clears the error text and sends WM_CLOSE
 						// to the window before returning.
 						AssetMethod(value: true);
 						DefineMethod(string.Empty);
-						AttributeInstanceTemplate.smethod_7(intPtr, AttributeInstanceTemplate.ScannerAttributeKind.const_14, 0, 0);
+						AttributeInstanceTemplate.SendMessage(intPtr, AttributeInstanceTemplate.WindowMessage.WM_CLOSE, 0, 0);
 						return;
 					}
 				}
@@ -66,7 +66,7 @@ internal class Adapter : Queue
 		finally
 		{
 			AddMethod(value: false);
-			AttributeInstanceTemplate.smethod_18(false);
+			AttributeInstanceTemplate.BlockInput(false);
 		}
 	}
 
@@ -78,7 +78,7 @@ internal class Adapter : Queue
 		IntPtr intPtr;
 		while ((intPtr = method_0()) != IntPtr.Zero)
 		{
-			if (AttributeInstanceTemplate.smethod_19(intPtr, IntPtr.Zero, ContextConsumer.smethod_0(32374), ContextConsumer.smethod_0(32335)) != IntPtr.Zero)
+			if (AttributeInstanceTemplate.FindWindowEx(intPtr, IntPtr.Zero, ContextConsumer.smethod_0(32374), ContextConsumer.smethod_0(32335)) != IntPtr.Zero)
 			{
 				return true;
 			}

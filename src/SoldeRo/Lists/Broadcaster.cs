@@ -317,8 +317,8 @@ namespace SoldeRo.Lists
             // MouseDown subscribers still see every press.
             if (((e.Button == MouseButtons.Left) && !this.DesignMode) && (!this.loading && (base.method_0() && (base.ParentForm != null))))
             {
-                AttributeInstanceTemplate.smethod_10();
-                AttributeInstanceTemplate.smethod_7(base.ParentForm.Handle, AttributeInstanceTemplate.ScannerAttributeKind.const_79, AttributeInstanceTemplate.int_0, 0);
+                AttributeInstanceTemplate.ReleaseCapture();
+                AttributeInstanceTemplate.SendMessage(base.ParentForm.Handle, AttributeInstanceTemplate.WindowMessage.WM_NCLBUTTONDOWN, AttributeInstanceTemplate.HTCAPTION, 0);
             }
         }
 

@@ -584,7 +584,7 @@ namespace Launcher.Templates
     {
         private readonly IWin32Window owner;
 
-        private readonly AttributeInstanceTemplate.Candidate hookProc;
+        private readonly AttributeInstanceTemplate.HookProc hookProc;
 
         private readonly IntPtr hookHandle;
 
@@ -600,10 +600,10 @@ namespace Launcher.Templates
             // The delegate is kept in a field so it stays reachable for as long as the callback
             // can be called through hookHandle. A temporary delegate could be collected while it
             // is still registered.
-            hookProc = new AttributeInstanceTemplate.Candidate(HookCallback);
+            hookProc = new AttributeInstanceTemplate.HookProc(HookCallback);
             // The callback is registered here and stays active until the first match above or
             // until Dispose.
-            hookHandle = AttributeInstanceTemplate.smethod_2(AttributeInstanceTemplate.GenericFontFamilies.const_12, hookProc, IntPtr.Zero, (uint)AttributeInstanceTemplate.smethod_3());
+            hookHandle = AttributeInstanceTemplate.SetWindowsHookEx(AttributeInstanceTemplate.HookType.WH_CALLWNDPROCRET, hookProc, IntPtr.Zero, (uint)AttributeInstanceTemplate.GetCurrentThreadId());
         }
 
         /// <summary>
@@ -612,7 +612,7 @@ namespace Launcher.Templates
         /// </summary>
         public void Dispose()
         {
-            AttributeInstanceTemplate.smethod_1(hookHandle);
+            AttributeInstanceTemplate.UnhookWindowsHookEx(hookHandle);
         }
 
         private IntPtr HookCallback(int code, IntPtr wParam, IntPtr lParam)
@@ -620,32 +620,32 @@ namespace Launcher.Templates
             // A negative code is passed on without reading lParam.
             if (code >= 0)
             {
-                AttributeInstanceTemplate.StatusReaderList statusReaderList = (AttributeInstanceTemplate.StatusReaderList)Marshal.PtrToStructure(lParam, typeof(AttributeInstanceTemplate.StatusReaderList));
+                AttributeInstanceTemplate.CWPRETSTRUCT messageInfo = (AttributeInstanceTemplate.CWPRETSTRUCT)Marshal.PtrToStructure(lParam, typeof(AttributeInstanceTemplate.CWPRETSTRUCT));
                 // hookHandle is copied into a local before the finally below releases it, and that
                 // local is passed on in the chained call.
                 IntPtr hook = hookHandle;
                 // Only the value 5 triggers centring. Every other notification is passed on
                 // unchanged.
-                if (statusReaderList.uint_0 == 5U)
+                if (messageInfo.message == 5U)
                 {
                     try
                     {
                         // Any exception from centring is swallowed so the notification is always
                         // passed on. The finally releases hookHandle after the first match, so one
                         // instance centres at most one window.
-                        CenterWindow(statusReaderList.intptr_3);
+                        CenterWindow(messageInfo.hwnd);
                     }
                     catch (Exception)
                     {
                     }
                     finally
                     {
-                        AttributeInstanceTemplate.smethod_1(hookHandle);
+                        AttributeInstanceTemplate.UnhookWindowsHookEx(hookHandle);
                     }
                 }
-                return AttributeInstanceTemplate.smethod_4(hook, code, wParam, lParam);
+                return AttributeInstanceTemplate.CallNextHookEx(hook, code, wParam, lParam);
             }
-            return AttributeInstanceTemplate.smethod_4(hookHandle, code, wParam, lParam);
+            return AttributeInstanceTemplate.CallNextHookEx(hookHandle, code, wParam, lParam);
         }
 
         private void CenterWindow(IntPtr windowHandle)
@@ -653,16 +653,16 @@ namespace Launcher.Templates
             // The centre of the owner rectangle uses integer division. For example, left 100, top
             // 50, width 800 and height 600 give (500, 350).
             Point center = new Point(left + width / 2, top + height / 2);
-            AttributeInstanceTemplate.Pool rect;
+            AttributeInstanceTemplate.RECT rect;
             
             // If the rectangle cannot be read, the window is left where it is.
-            if (AttributeInstanceTemplate.smethod_6(windowHandle, out rect))
+            if (AttributeInstanceTemplate.GetWindowRect(windowHandle, out rect))
             {
                 // The size comes from the two corners of the rectangle. A 300 by 200 window over
                 // that centre lands at (350, 250). Odd sizes round toward zero, so a width of 301
                 // gives a half-width of 150.
-                int windowWidth = rect.int_2 - rect.int_0;
-                int windowHeight = rect.int_3 - rect.int_1;
+                int windowWidth = rect.Right - rect.Left;
+                int windowHeight = rect.Bottom - rect.Top;
                 Point location = new Point(0, 0);
                 location.X = center.X - windowWidth / 2;
                 location.Y = center.Y - windowHeight / 2;
@@ -671,11 +671,11 @@ namespace Launcher.Templates
                 // discarded.
                 Task.Factory.StartNew(() =>
                 {
-                    return AttributeInstanceTemplate.smethod_5(windowHandle, (IntPtr)0, location.X, location.Y, windowWidth, windowHeight, AttributeInstanceTemplate.MOUSEEVENTF.flag_0
-                        | AttributeInstanceTemplate.MOUSEEVENTF.flag_5
-                        | AttributeInstanceTemplate.MOUSEEVENTF.flag_8
-                        | AttributeInstanceTemplate.MOUSEEVENTF.flag_12
-                        | AttributeInstanceTemplate.MOUSEEVENTF.flag_13);
+                    return AttributeInstanceTemplate.SetWindowPos(windowHandle, (IntPtr)0, location.X, location.Y, windowWidth, windowHeight, AttributeInstanceTemplate.SetWindowPosFlags.SWP_ASYNCWINDOWPOS
+                        | AttributeInstanceTemplate.SetWindowPosFlags.SWP_NOACTIVATE
+                        | AttributeInstanceTemplate.SetWindowPosFlags.SWP_NOOWNERZORDER
+                        | AttributeInstanceTemplate.SetWindowPosFlags.SWP_NOSIZE
+                        | AttributeInstanceTemplate.SetWindowPosFlags.SWP_NOZORDER);
                 });
             }
         }
