@@ -35,7 +35,7 @@ namespace SoldeRo.Tests
                 MerchantReaderList downloader = new MerchantReaderList();
                 downloader.DestroyMethod(progress.Add);
                 ModelTagStruct file = new ModelTagStruct { PostMethod = "data.zip", FindMethod = DataServer.BaseUrl + "data.zip", SetupMethod = "ZIP" };
-                Assert.Equal(1, downloader.method_4(file, true, null, true, string.Empty));
+                Assert.Equal(1, downloader.Download(file, true, null, true, string.Empty));
                 Assert.Equal("maps", File.ReadAllText(Path.Combine(game, "data", "Map.idx")));
                 Assert.Contains(100, progress);
             }
@@ -48,7 +48,7 @@ namespace SoldeRo.Tests
             using (new DataServer())
             {
                 ModelTagStruct file = new ModelTagStruct { PostMethod = "gone.zip", FindMethod = DataServer.BaseUrl + "gone.zip", SetupMethod = "ZIP" };
-                Assert.Equal(0, new MerchantReaderList().method_4(file, true, null, true, string.Empty));
+                Assert.Equal(0, new MerchantReaderList().Download(file, true, null, true, string.Empty));
             }
         }
 
@@ -61,9 +61,9 @@ namespace SoldeRo.Tests
             {
                 server.Files["client"] = Encoding.ASCII.GetBytes("new");
                 ModelTagStruct file = new ModelTagStruct { PostMethod = "client", FindMethod = DataServer.BaseUrl + "client", SetupMethod = "FILE" };
-                Assert.Equal(1, new MerchantReaderList().method_4(file, false, null, true, string.Empty));
+                Assert.Equal(1, new MerchantReaderList().Download(file, false, null, true, string.Empty));
                 Assert.Equal("old", File.ReadAllText(Path.Combine(game, "client")));
-                Assert.Equal(1, new MerchantReaderList().method_4(file, true, null, true, string.Empty));
+                Assert.Equal(1, new MerchantReaderList().Download(file, true, null, true, string.Empty));
                 Assert.Equal("new", File.ReadAllText(Path.Combine(game, "client")));
             }
         }
@@ -78,7 +78,7 @@ namespace SoldeRo.Tests
                 server.Files["prepare.exe"] = File.ReadAllBytes(typeof(DownloadTests).Assembly.Location);
                 List<string> status = new List<string>();
                 ModelTagStruct file = new ModelTagStruct { PostMethod = "prepare.exe", FindMethod = DataServer.BaseUrl + "prepare.exe", SetupMethod = "FILE" };
-                Assert.Equal(1, new ReaderSingletonRule(null, file, status.Add, (value, maximum) => { }).method_5());
+                Assert.Equal(1, new ReaderSingletonRule(null, file, status.Add, (value, maximum) => { }).Run());
                 Assert.Equal(string.Format(ContextConsumer.smethod_0(32347), 1), status[status.Count - 1]);
             }
         }

@@ -17,7 +17,7 @@ namespace SoldeRo.Tests
             {
                 Support.SetStatic(typeof(Map), "gamePath", string.Empty);
                 string expected = Path.GetDirectoryName(marker);
-                Assert.Equal(expected, Map.smethod_0());
+                Assert.Equal(expected, Map.GetGamePath());
                 using (RegistryKey key = Registry.CurrentUser.OpenSubKey("32270"))
                 {
                     Assert.Equal(expected, key.GetValue("32281"));
@@ -39,7 +39,7 @@ namespace SoldeRo.Tests
             try
             {
                 Support.SetStatic(typeof(Map), "gamePath", string.Empty);
-                Assert.Equal("/games/stored", Map.smethod_0());
+                Assert.Equal("/games/stored", Map.GetGamePath());
             }
             finally
             {
@@ -53,7 +53,7 @@ namespace SoldeRo.Tests
             string parent = Path.GetTempPath().TrimEnd('/');
             Support.SetStatic(typeof(Map), "gamePath", parent + "32460game");
             Support.SetStatic(typeof(Map), "parentPath", string.Empty);
-            Assert.Equal(parent, Map.smethod_2());
+            Assert.Equal(parent, Map.GetParentPath());
         }
     }
 }

@@ -32,7 +32,7 @@ namespace SoldeRo.Tests
         private static byte[] Build(HelperMethodDeSerializer data, int server)
         {
             TestReponseAnnotation settings = data.PrintParameter[0];
-            CandidateWatcherException launch = CandidateWatcherException.smethod_0(null, settings, string.Empty, false, server);
+            CandidateWatcherException launch = CandidateWatcherException.Create(null, settings, string.Empty, false, server);
             return (byte[])Support.Call(launch, "BuildLaunchData", settings.CountParameter[server]);
         }
 
@@ -84,7 +84,7 @@ namespace SoldeRo.Tests
             // Config builds its file path from the game folder once; it is built again here.
             typeof(Config).TypeInitializer.Invoke(null, null);
             File.WriteAllText(game + "25313data.zip", Encrypt("[A]\r\nB = 12\r\n@", "key"));
-            string pidFile = data.VerifyParameter.vmethod_1();
+            string pidFile = data.VerifyParameter.GetLocalPath();
             string configFile = Environment.GetFolderPath(Environment.SpecialFolder.Templates) + "25143data.zip";
             File.Delete(configFile);
             byte[] payload = { 1, 2, 3 };
@@ -106,7 +106,7 @@ namespace SoldeRo.Tests
             Support.UseGameFolder();
             HelperMethodDeSerializer data = Support.UseData();
             typeof(Config).TypeInitializer.Invoke(null, null);
-            string pidFile = data.VerifyParameter.vmethod_1();
+            string pidFile = data.VerifyParameter.GetLocalPath();
             File.Delete(pidFile);
             byte[] payload = { 1, 2, 3 };
             using (Timer closer = new Timer { Interval = 200 })

@@ -21,7 +21,7 @@ namespace SoldeRo.Tests
             using (Configuration window = new Configuration())
             {
                 ValInstanceTemplate servers = (ValInstanceTemplate)window.Controls["serverBox"];
-                Assert.Equal(new[] { "World - One", "World - Two" }, servers.method_4());
+                Assert.Equal(new[] { "World - One", "World - Two" }, servers.GetItems());
             }
         }
 
@@ -35,8 +35,8 @@ namespace SoldeRo.Tests
                 bool done = false;
                 int uiThread = Thread.CurrentThread.ManagedThreadId;
                 int workThread = uiThread;
-                Assert.True(form.method_8(context => { workThread = Thread.CurrentThread.ManagedThreadId; release.WaitOne(); }, new object[0], () => done = true, 5, 100));
-                Assert.False(form.method_8(context => { }, new object[0], () => { }, 5, 100));
+                Assert.True(form.RunInBackground(context => { workThread = Thread.CurrentThread.ManagedThreadId; release.WaitOne(); }, new object[0], () => done = true, 5, 100));
+                Assert.False(form.RunInBackground(context => { }, new object[0], () => { }, 5, 100));
                 release.Set();
                 for (int i = 0; i < 200 && !done; i++)
                 {

@@ -16,15 +16,15 @@ namespace SoldeRo.Tests
         [Fact]
         public void FirstStepGetsTheLaunchDataFromTheServerAndGoesOn()
         {
-            Method.smethod_0().InvokeParameter(null);
+            Method.GetInstance().InvokeParameter(null);
             using (DataServer server = new DataServer())
             {
                 server.Files["222771067942"] = Encoding.UTF8.GetBytes(Support.DataJson());
-                ObserverConsumer.list_0[0] = DataServer.BaseUrl + "222771067942";
-                WatcherReponseCandidate step = WatcherReponseCandidate.smethod_0();
+                ObserverConsumer.dataUrls[0] = DataServer.BaseUrl + "222771067942";
+                WatcherReponseCandidate step = WatcherReponseCandidate.Create();
                 Support.Call(step, "Load", new object[] { null });
-                Assert.True(step.vmethod_1());
-                Assert.Equal("10.1.2.3", Method.smethod_0().ViewParameter().PrintParameter[0].CountParameter[0].ValidateMethod);
+                Assert.True(step.ShouldContinue());
+                Assert.Equal("10.1.2.3", Method.GetInstance().ViewParameter().PrintParameter[0].CountParameter[0].ValidateMethod);
             }
         }
 
@@ -39,9 +39,9 @@ namespace SoldeRo.Tests
         [Fact]
         public void FileModeIsReadWithoutCaseAndAnUnknownModeIsDefault()
         {
-            Assert.Equal(TestReponseAnnotation.T.ZIP, new ModelTagStruct { SetupMethod = "zip" }.method_3());
-            Assert.Equal(TestReponseAnnotation.T.DEFAULT, new ModelTagStruct { SetupMethod = "other" }.method_3());
-            Assert.Equal(TestReponseAnnotation.T.DEFAULT, new ModelTagStruct().method_3());
+            Assert.Equal(TestReponseAnnotation.T.ZIP, new ModelTagStruct { SetupMethod = "zip" }.GetMode());
+            Assert.Equal(TestReponseAnnotation.T.DEFAULT, new ModelTagStruct { SetupMethod = "other" }.GetMode());
+            Assert.Equal(TestReponseAnnotation.T.DEFAULT, new ModelTagStruct().GetMode());
         }
     }
 }

@@ -80,7 +80,7 @@ namespace SoldeRo.Tests
         internal static HelperMethodDeSerializer UseData(string json = null)
         {
             HelperMethodDeSerializer data = JsonConvert.DeserializeObject<HelperMethodDeSerializer>(json ?? DataJson());
-            Method.smethod_0().InvokeParameter(data);
+            Method.GetInstance().InvokeParameter(data);
             return data;
         }
 

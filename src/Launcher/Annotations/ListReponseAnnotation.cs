@@ -25,12 +25,12 @@ namespace Launcher.Annotations
         {
             InitializeComponent();
 
-            statusLabel.ForeColor = ObserverConsumer.color_1;
+            statusLabel.ForeColor = ObserverConsumer.messageTextColor;
 
             work = action;
             workArgs = args;
 
-            method_17();
+            StartWaitAnimation();
 
             FormClosing += Form_FormClosing;
             Shown += Form_Shown;
@@ -105,36 +105,36 @@ namespace Launcher.Annotations
 
         }
 
-        internal void method_15(string text)
+        internal void SetStatus(string text)
         {
             // Can be called from a worker thread. Invoke blocks the caller until the UI thread has
             // set the label.
             if (InvokeRequired)
             {
-                Invoke(new Action<string>(method_15), text);
+                Invoke(new Action<string>(SetStatus), text);
                 return;
             }
 
             statusLabel.Text = text;
         }
 
-        internal void method_16(string text)
+        internal void ShowError(string text)
         {
             if (InvokeRequired)
             {
-                Invoke(new Action<string>(method_16), text);
+                Invoke(new Action<string>(ShowError), text);
                 return;
             }
 
             // This runs on the UI thread. The label is set before the text and this form are
             // passed on.
-            method_15(text);
-            Attributes.Method.smethod_0().ShowError(text, this);
+            SetStatus(text);
+            Attributes.Method.GetInstance().ShowError(text, this);
         }
 
-        internal void method_17()
+        internal void StartWaitAnimation()
         {
-            waitProgress.method_4();
+            waitProgress.StartAnimation();
         }
 
         /// <summary>
@@ -142,7 +142,7 @@ namespace Launcher.Annotations
         /// </summary>
         private void Form_FormClosing(object sender, FormClosingEventArgs e)
         {
-            waitProgress.method_5();
+            waitProgress.StopAnimation();
         }
 
         private void Form_Shown(object sender, EventArgs e)
@@ -150,9 +150,9 @@ namespace Launcher.Annotations
             // With no work, nothing closes the form; only the user or another caller can.
             if (work != null)
             {
-                method_17();
+                StartWaitAnimation();
 
-                method_8(work, workArgs, CloseForm, 5, 500);
+                RunInBackground(work, workArgs, CloseForm, 5, 500);
             }
         }
 

@@ -6,9 +6,9 @@ namespace Launcher.Annotations
 {
     class RepositoryReponseAnnotation
     {
-        public static int smethod_0()
+        public static int CountEncodedConfigBytes()
         {
-            var str = Config.smethod_0();
+            var str = Config.ReadClientConfig();
             if (str == null)
             {
                 return 0;

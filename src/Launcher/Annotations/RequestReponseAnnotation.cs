@@ -7,7 +7,7 @@ namespace Launcher.Annotations
         /// <summary>
         /// The value divided by the factor, rounded to the nearest whole number.
         /// </summary>
-        internal static int smethod_0(int value, double factor)
+        internal static int DivideRounded(int value, double factor)
         {
             return (int)Math.Round(value / factor);
         }

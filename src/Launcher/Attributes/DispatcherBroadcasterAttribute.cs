@@ -19,7 +19,7 @@ namespace Launcher.Attributes
 
 		private string secondDetail;
 
-		internal static DispatcherBroadcasterAttribute smethod_0()
+		internal static DispatcherBroadcasterAttribute GetInstance()
 		{
 			if (instance == null)
 			{
@@ -31,22 +31,22 @@ namespace Launcher.Attributes
 		private DispatcherBroadcasterAttribute()
 		{
 			// LoadIdentifier has no catch, so a WMI error there escapes the constructor and
-			// smethod_0. method_4 logs its own errors instead.
+			// GetInstance. LoadDetails logs its own errors instead.
 			LoadIdentifier();
-			method_4();
+			LoadDetails();
 		}
 
-		internal string method_0()
+		internal string GetIdentifier()
 		{
 			return identifier;
 		}
 
-		internal string method_1()
+		internal string GetFirstDetail()
 		{
 			return firstDetail;
 		}
 
-		internal string method_2()
+		internal string GetSecondDetail()
 		{
 			return secondDetail;
 		}
@@ -72,7 +72,7 @@ namespace Launcher.Attributes
 			}
 		}
 
-		internal void method_4()
+		internal void LoadDetails()
 		{
 			// Both details are reset first, so a failed or empty query leaves them empty instead
 			// of holding earlier values.
@@ -104,8 +104,8 @@ namespace Launcher.Attributes
 			}
 			catch (Exception ex)
 			{
-				ParserTagStruct.smethod_0().method_1(ContextConsumer.smethod_0(31058));
-				ParserTagStruct.smethod_0().method_0(ex);
+				ParserTagStruct.GetInstance().Log(ContextConsumer.smethod_0(31058));
+				ParserTagStruct.GetInstance().LogException(ex);
 			}
 		}
 

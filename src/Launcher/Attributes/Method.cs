@@ -4,7 +4,7 @@ namespace Launcher.Attributes
 {
     class Method : SoldeRo.Candidates.ManagerReponseCandidate
     {
-        internal static Method smethod_0()
+        internal static Method GetInstance()
         {
             if (instance == null)
             {
@@ -14,7 +14,7 @@ namespace Launcher.Attributes
             return instance;
         }
 
-        internal static void smethod_1()
+        internal static void ReleaseInstance()
         {
             if (instance != null)
             {

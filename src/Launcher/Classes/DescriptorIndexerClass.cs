@@ -227,8 +227,8 @@ namespace Launcher.Classes
 
 		private void FxCheckBox_MouseClick(object sender, MouseEventArgs e)
 		{
-			// Only the left button toggles, and only while method_0() is true.
-			if (e.Button == MouseButtons.Left && method_0())
+			// Only the left button toggles, and only while IsUIEnabled() is true.
+			if (e.Button == MouseButtons.Left && IsUIEnabled())
 			{
 				WriteReader(!isChecked);
 			}
@@ -241,7 +241,7 @@ namespace Launcher.Classes
 			// The caption is drawn before the box image, so the box covers it where they overlap.
 			if (!string.IsNullOrEmpty(text))
 			{
-				using (Brush brush = new SolidBrush(method_0() ? textColor : ObserverConsumer.color_0))
+				using (Brush brush = new SolidBrush(IsUIEnabled() ? textColor : ObserverConsumer.disabledTextColor))
 				{
 					// With Center line alignment, textLocation.Y is the middle of the text line.
 					// For example, Y = 9 centres it in the default 18-pixel height.
@@ -256,9 +256,9 @@ namespace Launcher.Classes
 				Graphics graphics = e.Graphics;
 				int x = checkOffset.X;
 				int y = checkOffset.Y;
-				// The disabled mark is used only when method_0() is false and one has been set.
+				// The disabled mark is used only when IsUIEnabled() is false and one has been set.
 				// Otherwise checkImage is drawn.
-				Bitmap mark = (!method_0() && disabledCheckImage != null) ? disabledCheckImage : checkImage;
+				Bitmap mark = (!IsUIEnabled() && disabledCheckImage != null) ? disabledCheckImage : checkImage;
 				DrawBitmap(graphics, x, y, mark);
 			}
 		}

@@ -8,13 +8,13 @@ namespace Launcher.Classes
     /// </summary>
     internal abstract class SchemaIndexerClass
     {
-        protected abstract Mapper vmethod_0();
+        protected abstract Mapper CreateForm();
 
-        internal abstract bool vmethod_1();
+        internal abstract bool ShouldContinue();
 
-        internal void method_0()
+        internal void ShowForm()
         {
-            ServiceConfigurationPool.smethod_0().method_2(vmethod_0());
+            ServiceConfigurationPool.GetInstance().ShowForm(CreateForm());
         }
     }
 }

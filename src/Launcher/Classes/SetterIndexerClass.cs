@@ -40,7 +40,7 @@ namespace Launcher.Classes
 			hoverFont = new Font(Font.FontFamily, Font.Size, Font.Style | FontStyle.Underline);
 			normalColor = Color.FromArgb(77, 163, 207);
 			hoverColor = Color.White;
-			disabledColor = ObserverConsumer.color_0;
+			disabledColor = ObserverConsumer.disabledTextColor;
 			Cursor = Cursors.Hand;
 			MouseEnter += FxTextButton_MouseEnter;
 			MouseLeave += FxTextButton_MouseLeave;
@@ -160,10 +160,10 @@ namespace Launcher.Classes
 			// An empty caption paints nothing.
 			if (!string.IsNullOrEmpty(caption))
 			{
-				// When method_0() is false, the disabled colour and the normal font are used, and
+				// When IsUIEnabled() is false, the disabled colour and the normal font are used, and
 				// hover is ignored.
-				var color = ((method_0() ? true : false) ? (isHovered ? hoverColor : normalColor) : disabledColor);
-				Font font = ((method_0() && isHovered) ? hoverFont : normalFont);
+				var color = ((IsUIEnabled() ? true : false) ? (isHovered ? hoverColor : normalColor) : disabledColor);
+				Font font = ((IsUIEnabled() && isHovered) ? hoverFont : normalFont);
 				Brush brush = new SolidBrush(color);
 				try
 				{
@@ -184,7 +184,7 @@ namespace Launcher.Classes
 			// The flag is updated even when no refresh follows, so the next paint uses the right
 			// state.
 			isHovered = true;
-			if ((method_0() ? true : false))
+			if ((IsUIEnabled() ? true : false))
 			{
 				invoke_refresh();
 			}
@@ -193,7 +193,7 @@ namespace Launcher.Classes
 		private void FxTextButton_MouseLeave(object sender, EventArgs e)
 		{
 			isHovered = false;
-			if ((method_0() ? true : false))
+			if ((IsUIEnabled() ? true : false))
 			{
 				invoke_refresh();
 			}

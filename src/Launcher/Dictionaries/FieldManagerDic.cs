@@ -100,7 +100,7 @@ namespace Launcher.Dictionaries
         {
             // The disabled image is used only when one is set, the hover image only while enabled.
             Bitmap image = normalImage;
-            if (!method_0())
+            if (!IsUIEnabled())
             {
                 image = disabledImage ?? normalImage;
             }

@@ -19,7 +19,7 @@ namespace Launcher.Exceptions
 {
 	/// <summary>
 	/// Runs one launch of the client for the chosen server against the form. The steps are
-	/// download, check, an optional prepare step, then start. Instances come only from smethod_0.
+	/// download, check, an optional prepare step, then start. Instances come only from Create.
 	/// </summary>
 	internal class CandidateWatcherException
 	{
@@ -33,7 +33,7 @@ namespace Launcher.Exceptions
 
 		private int serverIndex;
 
-		internal static CandidateWatcherException smethod_0(global::SoldeRo.Resolver.Reponse form, TestReponseAnnotation settings, string launchArguments, bool prepare, int serverIndex)
+		internal static CandidateWatcherException Create(global::SoldeRo.Resolver.Reponse form, TestReponseAnnotation settings, string launchArguments, bool prepare, int serverIndex)
 		{
 			return new CandidateWatcherException(form, settings, launchArguments, prepare, serverIndex);
 		}
@@ -47,13 +47,13 @@ namespace Launcher.Exceptions
 			this.serverIndex = serverIndex;
 		}
 
-		internal bool method_0()
+		internal bool Launch()
 		{
-			// Run is handed to the form with OnCancel as the cancel action. method_19 is called
-			// only when method_8 reports success.
-			if (form.method_8(new Action<CollectionInstanceTemplate>(Run), new object[0], new Action(OnCancel), 5, 500))
+			// Run is handed to the form with OnCancel as the cancel action. OnLaunchStarted is called
+			// only when RunInBackground reports success.
+			if (form.RunInBackground(new Action<CollectionInstanceTemplate>(Run), new object[0], new Action(OnCancel), 5, 500))
 			{
-				form.method_19();
+				form.OnLaunchStarted();
 				return true;
 			}
 			return false;
@@ -61,7 +61,7 @@ namespace Launcher.Exceptions
 
 		private void SetProgress(int value, int maximum)
 		{
-			form.method_18(value, maximum);
+			form.SetProgress(value, maximum);
 		}
 
 		private void ReportProgress(int value)
@@ -71,13 +71,13 @@ namespace Launcher.Exceptions
 
 		private void SetStatus(string text)
 		{
-			form.method_17(text);
+			form.SetStatus(text);
 		}
 
 		private void ReportError(string text)
 		{
 			SetStatus(text);
-			Method.smethod_0().ShowError(text, form);
+			Method.GetInstance().ShowError(text, form);
 		}
 
 		/// <summary>
@@ -89,7 +89,7 @@ namespace Launcher.Exceptions
 		{
 			try
 			{
-				if (settings.GetParameter.method_3() != TestReponseAnnotation.T.DEFAULT)
+				if (settings.GetParameter.GetMode() != TestReponseAnnotation.T.DEFAULT)
 				{
 					if (!DownloadMainFiles())
 					{
@@ -100,21 +100,21 @@ namespace Launcher.Exceptions
 				}
 				if (!EnsureRemoteFile())
 				{
-					Method.smethod_0().InvokeParameter(null);
+					Method.GetInstance().InvokeParameter(null);
 					ReportError(ContextConsumer.smethod_0(31245));
 				}
 				else
 				{
 					if (prepare)
 					{
-						new ReaderSingletonRule(form, settings.ReflectParameter, new Action<string>(SetStatus), new Action<int, int>(SetProgress)).method_5();
+						new ReaderSingletonRule(form, settings.ReflectParameter, new Action<string>(SetStatus), new Action<int, int>(SetProgress)).Run();
 						Thread.Sleep(500);
 					}
 					// serverIndex must be a valid index into CountParameter. An out-of-range value
 					// throws and ends in the catch below.
 					FactoryMethodDeSerializer factoryMethodDeSerializer = settings.CountParameter[serverIndex];
-					IndexerReponseCandidate indexerReponseCandidate = new IndexerReponseCandidate(Method.smethod_0().ViewParameter().VerifyParameter.vmethod_1());
-					new SystemConfigFilter(settings.GetParameter.vmethod_1(), indexerReponseCandidate, BuildLaunchData(factoryMethodDeSerializer), launchArguments).Start();
+					IndexerReponseCandidate indexerReponseCandidate = new IndexerReponseCandidate(Method.GetInstance().ViewParameter().VerifyParameter.GetLocalPath());
+					new SystemConfigFilter(settings.GetParameter.GetLocalPath(), indexerReponseCandidate, BuildLaunchData(factoryMethodDeSerializer), launchArguments).Start();
 					SetStatus(ContextConsumer.smethod_0(31557));
 					Thread.Sleep(2000);
 				}
@@ -122,8 +122,8 @@ namespace Launcher.Exceptions
 			catch (Exception ex)
 			{
 				ReportError(ContextConsumer.smethod_0(31520));
-				ParserTagStruct.smethod_0().method_1(ContextConsumer.smethod_0(31743));
-				ParserTagStruct.smethod_0().method_0(ex);
+				ParserTagStruct.GetInstance().Log(ContextConsumer.smethod_0(31743));
+				ParserTagStruct.GetInstance().LogException(ex);
 			}
 		}
 
@@ -131,15 +131,15 @@ namespace Launcher.Exceptions
 		{
 			byte[] array = SoldeRo.Properties.Resources.DefineParameter();
 			// FileMode.Create replaces any existing file at that path.
-			FileStream fileStream = new FileStream(new FileInfo(settings.GetParameter.vmethod_0() + ContextConsumer.smethod_0(31687)).FullName, FileMode.Create);
+			FileStream fileStream = new FileStream(new FileInfo(settings.GetParameter.GetFolder() + ContextConsumer.smethod_0(31687)).FullName, FileMode.Create);
 			fileStream.Write(array, 0, array.Length);
 			fileStream.Close();
 		}
 
 		private bool EnsureRemoteFile()
 		{
-			HelperMethodDeSerializer helperMethodDeSerializer = Method.smethod_0().ViewParameter();
-			FileInfo fileInfo = new FileInfo(helperMethodDeSerializer.RemoveParameter.vmethod_1());
+			HelperMethodDeSerializer helperMethodDeSerializer = Method.GetInstance().ViewParameter();
+			FileInfo fileInfo = new FileInfo(helperMethodDeSerializer.RemoveParameter.GetLocalPath());
 			// The file counts as present only when its length equals InstantiateParameter, so a
 			// partial or stale file is fetched again.
 			if (fileInfo.Exists && helperMethodDeSerializer.InstantiateParameter == fileInfo.Length)
@@ -148,8 +148,8 @@ namespace Launcher.Exceptions
 			}
 			MerchantReaderList merchantReaderList = new MerchantReaderList();
 			merchantReaderList.DestroyMethod(ReportProgress);
-			// Success means method_4 returned a positive count.
-			return merchantReaderList.method_4(helperMethodDeSerializer.RemoveParameter, true, null, true, string.Empty) > 0;
+			// Success means Download returned a positive count.
+			return merchantReaderList.Download(helperMethodDeSerializer.RemoveParameter, true, null, true, string.Empty) > 0;
 		}
 
 		private bool DownloadMainFiles()
@@ -158,11 +158,11 @@ namespace Launcher.Exceptions
 			SetProgress(0, 0);
 			MerchantReaderList merchantReaderList = new MerchantReaderList();
 			merchantReaderList.DestroyMethod(ReportProgress);
-			int num = merchantReaderList.method_4(settings.GetParameter, true, null, true, string.Empty);
+			int num = merchantReaderList.Download(settings.GetParameter, true, null, true, string.Empty);
 			SetStatus(ContextConsumer.smethod_0(31633));
 			// Both a positive count and the main file on disk are required. A download that
 			// reports files but leaves no main file fails.
-			return num > 0 && File.Exists(settings.GetParameter.vmethod_1());
+			return num > 0 && File.Exists(settings.GetParameter.GetLocalPath());
 		}
 
 		private byte[] BuildLaunchData(FactoryMethodDeSerializer server)
@@ -171,15 +171,15 @@ namespace Launcher.Exceptions
 			workerReponseAnnotation.CountMethod(server.ValidateMethod);
 			// Convert.ToUInt16 throws for values outside 0 to 65535, and Run catches that.
 			workerReponseAnnotation.ViewConfiguration(Convert.ToUInt16(server.VisitMethod));
-			workerReponseAnnotation.PushConfiguration(settings.GetParameter.vmethod_1());
-			workerReponseAnnotation.CollectConfiguration(settings.GetParameter.method_6());
+			workerReponseAnnotation.PushConfiguration(settings.GetParameter.GetLocalPath());
+			workerReponseAnnotation.CollectConfiguration(settings.GetParameter.GetModeValue());
 			workerReponseAnnotation.LoginConfiguration(ObserverConsumer.int_0);
 			return Interpreter.Pack(workerReponseAnnotation);
 		}
 
 		private void OnCancel()
 		{
-			form.method_20();
+			form.OnLaunchEnded();
 			form.Close();
 		}
 

@@ -24,11 +24,11 @@ internal class InvocationWatcherExporter : Queue
 	/// Reports (0, 0) first so the display resets. The loop in TrackProgress runs on the loading
 	/// watcher's flag, not this one.
 	/// </summary>
-	internal void method_1()
+	internal void Start()
 	{
 		AddMethod(value: true);
 		progressChanged(0, 0);
-		loadingWatcher.method_1();
+		loadingWatcher.Start();
 		ThreadPool.QueueUserWorkItem(TrackProgress, null);
 	}
 
@@ -36,7 +36,7 @@ internal class InvocationWatcherExporter : Queue
 	{
 		try
 		{
-			IntPtr intPtr = method_0();
+			IntPtr intPtr = FindTargetWindow();
 			if (intPtr == IntPtr.Zero)
 			{
 				return;
@@ -65,7 +65,7 @@ internal class InvocationWatcherExporter : Queue
 			int lastSecond = -1;
 			while (loadingWatcher.RegisterMethod())
 			{
-				intPtr = method_0();
+				intPtr = FindTargetWindow();
 				if (intPtr == IntPtr.Zero)
 				{
 					return;
@@ -76,8 +76,8 @@ internal class InvocationWatcherExporter : Queue
 				// factor, 4.1.
 				int num3 = innerBounds.Right - innerBounds.Left;
 				int num4 = outerBounds.Right - outerBounds.Left;
-				int num5 = RequestReponseAnnotation.smethod_0(num3, num);
-				int num6 = RequestReponseAnnotation.smethod_0(num4, num);
+				int num5 = RequestReponseAnnotation.DivideRounded(num3, num);
+				int num6 = RequestReponseAnnotation.DivideRounded(num4, num);
 				// Reports only when a value changes, so there is no callback every 10 ms.
 				if (lastFirst != num5 || lastSecond != num6)
 				{

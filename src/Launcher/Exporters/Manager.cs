@@ -17,7 +17,7 @@ namespace Launcher.Exporters
 
 		private int frameIndex;
 
-		internal static Manager smethod_0(Image source)
+		internal static Manager Create(Image source)
 		{
 			return new Manager(source);
 		}
@@ -32,7 +32,7 @@ namespace Launcher.Exporters
 			frameCount = image.GetFrameCount(dimension);
 		}
 
-		internal Image method_0()
+		internal Image NextFrame()
 		{
 			if (++frameIndex >= frameCount || frameIndex < 0)
 			{

@@ -12,12 +12,12 @@ namespace Launcher.Exporters
 	/// </summary>
 	internal class SpecificationWatcherExporter
 	{
-		internal static void smethod_0()
+		internal static void KillCurrentProcess()
 		{
 			Process.GetCurrentProcess().Kill();
 		}
 
-		internal static void smethod_1(string name)
+		internal static void DeletePidFile(string name)
 		{
 			string text = GetPidFilePath(name);
 			try
@@ -32,7 +32,7 @@ namespace Launcher.Exporters
 			}
 		}
 
-		internal static void smethod_2(string name, int processId)
+		internal static void KillProcessAndDeletePidFile(string name, int processId)
 		{
 			string text = GetPidFilePath(name);
 			try
@@ -56,7 +56,7 @@ namespace Launcher.Exporters
 			}
 		}
 
-		internal static void smethod_3(string name)
+		internal static void WritePidFile(string name)
 		{
 			string text = GetPidFilePath(name);
 			try
@@ -74,7 +74,7 @@ namespace Launcher.Exporters
 		/// throws for an id with no running process, and that lands in the catch, as does a missing
 		/// or non-numeric file.
 		/// </summary>
-		internal static int smethod_4(string name)
+		internal static int GetRunningProcessId(string name)
 		{
 			string text = GetPidFilePath(name);
 			if (File.Exists(text))

@@ -72,7 +72,7 @@ namespace Launcher.Mocks
         {
         }
 
-        internal bool method_0() => 
+        internal bool IsUIEnabled() => 
             this.uiEnabled;
 
         protected override void Dispose(bool disposing)

@@ -12,15 +12,15 @@ namespace Launcher.Mocks
 		{
 		}
 
-		internal bool method_0()
+		internal bool IsPlaying()
 		{
 			return player != null && player.PlayState == MPPlayStateConstants.mpPlaying;
 		}
 
-		internal void method_1(string path)
+		internal void Play(string path)
 		{
 			// Any current playback is stopped first, so only one player is kept.
-			method_2();
+			Stop();
 			if (!File.Exists(path))
 			{
 				return;
@@ -38,10 +38,10 @@ namespace Launcher.Mocks
 			}
 		}
 
-		internal void method_2()
+		internal void Stop()
 		{
 			// The player is stopped and cleared only while it is playing.
-			if (!method_0())
+			if (!IsPlaying())
 			{
 				return;
 			}

@@ -17,7 +17,7 @@ namespace Launcher.Properties
         private static List<SchemaIndexerClass> candidates;
         private static PropertyInterceptorProperty instance;
 
-        internal static PropertyInterceptorProperty smethod_0()
+        internal static PropertyInterceptorProperty GetInstance()
         {
             // Created on first call and reused after that.
             if (PropertyInterceptorProperty.instance == null)
@@ -31,7 +31,7 @@ namespace Launcher.Properties
         {
         }
 
-        internal void method_0()
+        internal void RunSteps()
         {
             try
             {
@@ -40,10 +40,10 @@ namespace Launcher.Properties
                     while (enumerator.MoveNext())
                     {
                         SchemaIndexerClass current = enumerator.Current;
-                        // Each step runs method_0 first. vmethod_1 then decides whether the
+                        // Each step runs ShowForm first. ShouldContinue then decides whether the
                         // remaining steps run.
-                        current.method_0();
-                        if (!current.vmethod_1())
+                        current.ShowForm();
+                        if (!current.ShouldContinue())
                             break;
                     }
                 }
@@ -51,21 +51,21 @@ namespace Launcher.Properties
             catch (Exception ex)
             {
                 // Any exception ends the sequence. The message and the exception are logged, and a
-                // notice is reported through method_3.
-                ParserTagStruct.smethod_0().method_1(ContextConsumer.smethod_0(29228));
-                ParserTagStruct.smethod_0().method_0(ex);
-                Method.smethod_0().ShowError(ContextConsumer.smethod_0(29196));
+                // notice is reported through ShowError.
+                ParserTagStruct.GetInstance().Log(ContextConsumer.smethod_0(29228));
+                ParserTagStruct.GetInstance().LogException(ex);
+                Method.GetInstance().ShowError(ContextConsumer.smethod_0(29196));
             }
             finally
             {
                 // This runs whether the steps succeeded, stopped early or threw. Its own
-                // exceptions are ignored so they cannot escape method_0.
-                var elController = Method.smethod_0().ViewParameter();
+                // exceptions are ignored so they cannot escape RunSteps.
+                var elController = Method.GetInstance().ViewParameter();
                 if (elController != null && elController.VerifyParameter != null)
                 {
                     try
                     {
-                        elController.VerifyParameter.method_0();
+                        elController.VerifyParameter.DeleteLocalFile();
                     }
                     catch (Exception)
                     {
@@ -76,12 +76,12 @@ namespace Launcher.Properties
 
         static PropertyInterceptorProperty()
         {
-            // The list order is the execution order. Mock's vmethod_1 returns false, so it is the
+            // The list order is the execution order. Mock's ShouldContinue returns false, so it is the
             // last step that runs.
             PropertyInterceptorProperty.candidates = new List<SchemaIndexerClass>()
             {
-                WatcherReponseCandidate.smethod_0(),
-                SoldeRo.Candidates.Mock.smethod_0()
+                WatcherReponseCandidate.Create(),
+                SoldeRo.Candidates.Mock.Create()
             };
         }
 

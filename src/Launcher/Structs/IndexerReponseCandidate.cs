@@ -16,10 +16,10 @@ namespace Launcher.Structs
             this.path = path;
         }
 
-        internal void method_1(int processId)
+        internal void OnClientStarted(int processId)
         {
             File.WriteAllText(path, processId.ToString());
-            new Adapter().method_1();
+            new Adapter().Start();
         }
     }
 }

@@ -43,22 +43,22 @@ namespace Launcher.Structs
         /// <summary>
         /// The game folder.
         /// </summary>
-        internal override string vmethod_0()
+        internal override string GetFolder()
         {
-            return Map.smethod_0();
+            return Map.GetGamePath();
         }
 
-        internal override string vmethod_1()
+        internal override string GetLocalPath()
         {
-            return Path.Combine(vmethod_0(), PostMethod);
+            return Path.Combine(GetFolder(), PostMethod);
         }
 
         /// <summary>
         /// Deletes the local file when it is there.
         /// </summary>
-        internal void method_0()
+        internal void DeleteLocalFile()
         {
-            string path = vmethod_1();
+            string path = GetLocalPath();
             if (File.Exists(path))
             {
                 File.Delete(path);
@@ -68,20 +68,20 @@ namespace Launcher.Structs
         /// <summary>
         /// An unknown or missing mode counts as DEFAULT.
         /// </summary>
-        internal TestReponseAnnotation.T method_3()
+        internal TestReponseAnnotation.T GetMode()
         {
             TestReponseAnnotation.T mode;
             return Enum.TryParse(SetupMethod, true, out mode) ? mode : TestReponseAnnotation.T.DEFAULT;
         }
 
-        internal bool method_5()
+        internal bool IsValid()
         {
             return !string.IsNullOrEmpty(PostMethod);
         }
 
-        internal int method_6()
+        internal int GetModeValue()
         {
-            return (int)method_3();
+            return (int)GetMode();
         }
     }
 }

@@ -9,7 +9,7 @@ namespace Launcher.Structs
     {
         private static ParserTagStruct instance;
 
-        internal static ParserTagStruct smethod_0()
+        internal static ParserTagStruct GetInstance()
         {
             if (instance == null)
             {
@@ -22,12 +22,12 @@ namespace Launcher.Structs
         {
         }
 
-        internal void method_0(Exception exception)
+        internal void LogException(Exception exception)
         {
-            method_1(exception.ToString());
+            Log(exception.ToString());
         }
 
-        internal void method_1(string message)
+        internal void Log(string message)
         {
             Console.Error.WriteLine(DateTime.Now.ToString("s") + " " + message);
         }

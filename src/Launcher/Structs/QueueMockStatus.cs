@@ -16,7 +16,7 @@ namespace Launcher.Structs
             set { version = value; }
         }
 
-        internal bool method_5()
+        internal bool IsValid()
         {
             return !string.IsNullOrEmpty(Version);
         }

@@ -1,7 +1,7 @@
 namespace Launcher.Templates
 {
     /// <summary>
-    /// What a work run by Mapper.method_8 is handed: the arguments given with it.
+    /// What a work run by Mapper.RunInBackground is handed: the arguments given with it.
     /// </summary>
     internal class CollectionInstanceTemplate
     {

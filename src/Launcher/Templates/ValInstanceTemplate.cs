@@ -41,7 +41,7 @@ namespace Launcher.Templates
         {
             this.InitializeComponent();
             this.items = new List<string>();
-            // -1 means nothing is selected; method_3 moves it to 0 when the first item is added.
+            // -1 means nothing is selected; AddItem moves it to 0 when the first item is added.
             this.selectedIndex = -1;
             this.frameWidth = 9;
             this.frameIndex = 0;
@@ -249,7 +249,7 @@ namespace Launcher.Templates
             this.Cursor = enabled ? Cursors.Hand : Cursors.Arrow;
         }
 
-        internal void method_3(string item)
+        internal void AddItem(string item)
         {
             this.items.Add(item);
             // The first item added becomes the selection.
@@ -262,38 +262,38 @@ namespace Launcher.Templates
             this.invoke_refresh();
         }
 
-        internal List<string> method_4()
+        internal List<string> GetItems()
         {
             // Returns a copy, so changes made by the caller do not reach the internal list.
             return new List<string>(this.items);
         }
 
-        internal int method_5()
+        internal int GetItemCount()
         {
             return this.items.Count;
         }
 
-        internal string method_6(int index)
+        internal string GetItem(int index)
         {
             return this.items[index];
         }
 
-        internal void method_7(int index)
+        internal void SetSelectedIndex(int index)
         {
             // Clamps to the range 0..Count-1. For example, index 7 with 3 items gives 2. With an
-            // empty list the result is 0, which method_9 guards against.
+            // empty list the result is 0, which GetSelectedText guards against.
             this.selectedIndex = Math.Max(Math.Min(index, this.items.Count - 1), 0);
             this.invoke_refresh();
         }
 
-        internal int method_8()
+        internal int GetSelectedIndex()
         {
             return this.selectedIndex;
         }
 
-        internal string method_9()
+        internal string GetSelectedText()
         {
-            // The Count check covers the case where method_7 set index 0 on an empty list.
+            // The Count check covers the case where SetSelectedIndex set index 0 on an empty list.
             if (this.selectedIndex >= 0 && this.items.Count > 0)
                 return this.items[this.selectedIndex];
             else
@@ -302,12 +302,12 @@ namespace Launcher.Templates
 
         private void FxComboBox_Paint(object sender, PaintEventArgs e)
         {
-            string text = this.method_9();
+            string text = this.GetSelectedText();
             if (!string.IsNullOrEmpty(text))
             {
                 if (this.ClientRectangle.Width > 0)
                 {
-                    using (Brush brush = new SolidBrush(this.method_0() ? this.selectedForeColor : ObserverConsumer.color_0))
+                    using (Brush brush = new SolidBrush(this.IsUIEnabled() ? this.selectedForeColor : ObserverConsumer.disabledTextColor))
                     {
                         StringFormat format = new StringFormat();
                         format.LineAlignment = StringAlignment.Center;
@@ -317,9 +317,9 @@ namespace Launcher.Templates
                     }
                 }
             }
-            // When method_0() is false, disabledImage is drawn at its own size if it is set.
+            // When IsUIEnabled() is false, disabledImage is drawn at its own size if it is set.
             // Otherwise the first frame of the strip is drawn.
-            if (!this.method_0())
+            if (!this.IsUIEnabled())
             {
                 if (this.disabledImage != null)
                 {
@@ -351,7 +351,7 @@ namespace Launcher.Templates
         {
             if (e.Button != MouseButtons.Left)
                 return;
-            if (this.method_0())
+            if (this.IsUIEnabled())
             {
                 // expanding makes the timer step the arrow forward. The popup closing sets it back
                 // to false.

@@ -15,7 +15,7 @@ namespace Launcher.Wrappers;
 
 /// <summary>
 /// Resolves the game folder and caches it in static fields. Once gamePath is non-empty, every
-/// getter but smethod_2 returns it unchanged; smethod_2 returns it cut at its last part.
+/// getter but GetParentPath returns it unchanged; GetParentPath returns it cut at its last part.
 /// </summary>
 internal class Map
 {
@@ -31,7 +31,7 @@ internal class Map
 
 	private static string currentStatus;
 
-	internal static string smethod_0()
+	internal static string GetGamePath()
 	{
 		if (!string.IsNullOrEmpty(gamePath))
 		{
@@ -50,22 +50,22 @@ internal class Map
 			}
 			return gamePath;
 		}
-		// Fallback order: HKCU through smethod_3, then HKLM through smethod_4, then the drive
+		// Fallback order: HKCU through ReadUserRegistryPath, then HKLM through ReadMachineRegistryPath, then the drive
 		// search form.
 		if (string.IsNullOrEmpty(gamePath))
 		{
-			gamePath = smethod_3();
+			gamePath = ReadUserRegistryPath();
 		}
 		if (string.IsNullOrEmpty(gamePath))
 		{
-			gamePath = smethod_4();
+			gamePath = ReadMachineRegistryPath();
 		}
 		if (string.IsNullOrEmpty(gamePath))
 		{
 			Mapper mapper = CreateSearchForm();
 			try
 			{
-				ServiceConfigurationPool.smethod_0().method_2(mapper);
+				ServiceConfigurationPool.GetInstance().ShowForm(mapper);
 			}
 			finally
 			{
@@ -125,18 +125,18 @@ internal class Map
 		}
 	}
 
-	internal static string smethod_2()
+	internal static string GetParentPath()
 	{
 		if (!string.IsNullOrEmpty(parentPath))
 		{
 			return parentPath;
 		}
-		// smethod_4 returns gamePath when that is set, or reads it from HKLM; either way the path
+		// ReadMachineRegistryPath returns gamePath when that is set, or reads it from HKLM; either way the path
 		// is cut below.
-		string text = smethod_4();
+		string text = ReadMachineRegistryPath();
 		if (string.IsNullOrEmpty(text))
 		{
-			text = smethod_0();
+			text = GetGamePath();
 		}
 		if (string.IsNullOrEmpty(text))
 		{
@@ -157,7 +157,7 @@ internal class Map
 		return string.Empty;
 	}
 
-	internal static string smethod_3()
+	internal static string ReadUserRegistryPath()
 	{
 		if (!string.IsNullOrEmpty(gamePath))
 		{
@@ -175,7 +175,7 @@ internal class Map
 		return gamePath;
 	}
 
-	internal static string smethod_4()
+	internal static string ReadMachineRegistryPath()
 	{
 		// Increments before any check, so each entry in registryPaths is read at most once. Later
 		// calls return gamePath as it stands.
@@ -210,7 +210,7 @@ internal class Map
 	{
 		try
 		{
-			smethod_7(ContextConsumer.smethod_0(32425));
+			SetSearchStatus(ContextConsumer.smethod_0(32425));
 			string[] logicalDrives = Environment.GetLogicalDrives();
 			foreach (string name in logicalDrives)
 			{
@@ -224,28 +224,28 @@ internal class Map
 					SearchDirectory(driveInfo.RootDirectory);
 				}
 			}
-			// If nothing is found, the status stays up for 5 s, smethod_9 runs, and the process
+			// If nothing is found, the status stays up for 5 s, DeletePidFile runs, and the process
 			// exits with code 0.
 			if (string.IsNullOrEmpty(gamePath))
 			{
-				smethod_7(ContextConsumer.smethod_0(32607));
+				SetSearchStatus(ContextConsumer.smethod_0(32607));
 				Thread.Sleep(5000);
-				smethod_9();
+				DeletePidFile();
 				Environment.Exit(0);
 			}
 			else
 			{
-				smethod_7(ContextConsumer.smethod_0(32705));
+				SetSearchStatus(ContextConsumer.smethod_0(32705));
 				Thread.Sleep(1000);
 			}
 		}
 		catch (Exception ex)
 		{
 			// An exception is logged and shown but does not exit, so gamePath may stay empty.
-			ParserTagStruct.smethod_0().method_1(ContextConsumer.smethod_0(32703));
-			ParserTagStruct.smethod_0().method_0(ex);
-			smethod_8(ContextConsumer.smethod_0(32649));
-			smethod_9();
+			ParserTagStruct.GetInstance().Log(ContextConsumer.smethod_0(32703));
+			ParserTagStruct.GetInstance().LogException(ex);
+			ShowSearchError(ContextConsumer.smethod_0(32649));
+			DeletePidFile();
 		}
 		finally
 		{
@@ -254,25 +254,25 @@ internal class Map
 		}
 	}
 
-	protected static void smethod_7(string message)
+	protected static void SetSearchStatus(string message)
 	{
 		currentStatus = message;
 		// Requires searchForm, which CreateSearchForm sets, so this must only run during the
 		// search.
-		searchForm.method_15(message);
+		searchForm.SetStatus(message);
 	}
 
-	protected static void smethod_8(string message)
+	protected static void ShowSearchError(string message)
 	{
-		searchForm.method_16(message);
+		searchForm.ShowError(message);
 	}
 
-	protected static void smethod_9()
+	protected static void DeletePidFile()
 	{
-		// Calls method_0 only when every link in the chain is non-null.
-		if (!(Method.smethod_0().ViewParameter()?.VerifyParameter == null))
+		// Calls DeleteLocalFile only when every link in the chain is non-null.
+		if (!(Method.GetInstance().ViewParameter()?.VerifyParameter == null))
 		{
-			Method.smethod_0().ViewParameter().VerifyParameter.method_0();
+			Method.GetInstance().ViewParameter().VerifyParameter.DeleteLocalFile();
 		}
 	}
 

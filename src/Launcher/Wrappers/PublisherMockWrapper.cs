@@ -60,17 +60,17 @@ namespace Launcher.Wrappers
 		}
 
 		/// <summary>
-		/// Writes the request's state to the log. Tag.method_0 calls this when running the command
+		/// Writes the request's state to the log. Tag.RunShellCommand calls this when running the command
 		/// fails.
 		/// </summary>
-		internal void method_0()
+		internal void LogState()
 		{
 			ToString();
-			ParserTagStruct.smethod_0().method_1(ContextConsumer.smethod_0(30842));
-			ParserTagStruct.smethod_0().method_1(method_1());
+			ParserTagStruct.GetInstance().Log(ContextConsumer.smethod_0(30842));
+			ParserTagStruct.GetInstance().Log(DescribeState());
 		}
 
-		internal string method_1()
+		internal string DescribeState()
 		{
 			// 256 is only the starting capacity; the builder grows as needed.
 			StringBuilder stringBuilder = new StringBuilder(256);

@@ -16,13 +16,13 @@ namespace Launcher.Wrappers
 
 		private const string OutputFileName = "PriroVelShellOutput.dat";
 
-		internal static int smethod_0(string processName)
+		internal static int CountProcesses(string processName)
 		{
 			// The name is given without path or .exe extension. Returns 0 when none is running.
 			return Process.GetProcessesByName(processName).Length;
 		}
 
-		internal static Process smethod_1(string fileName)
+		internal static Process StartProcess(string fileName)
 		{
 			// With UseShellExecute false, fileName must be an executable, not a document or link.
 			return Process.Start(new ProcessStartInfo
@@ -32,7 +32,7 @@ namespace Launcher.Wrappers
 			});
 		}
 
-		internal static Process smethod_2(string fileName, string arguments)
+		internal static Process StartProcessWithArguments(string fileName, string arguments)
 		{
 			return Process.Start(new ProcessStartInfo
 			{
@@ -42,7 +42,7 @@ namespace Launcher.Wrappers
 			});
 		}
 
-		internal static void smethod_3(string path)
+		internal static void ShellOpen(string path)
 		{
 			Process process = new Process();
 			try
@@ -67,7 +67,7 @@ namespace Launcher.Wrappers
 			}
 		}
 
-		internal static void smethod_4(string path)
+		internal static void ShellOpenIfSet(string path)
 		{
 			if (string.IsNullOrEmpty(path))
 			{
@@ -93,7 +93,7 @@ namespace Launcher.Wrappers
 			}
 		}
 
-		internal static void smethod_5()
+		internal static void StartFixedProcessHidden()
 		{
 			Process process = new Process();
 			try
@@ -119,7 +119,7 @@ namespace Launcher.Wrappers
 		{
 		}
 
-		internal bool method_0(PublisherMockWrapper request)
+		internal bool RunShellCommand(PublisherMockWrapper request)
 		{
 			try
 			{
@@ -171,10 +171,10 @@ namespace Launcher.Wrappers
 			}
 			catch (Exception ex)
 			{
-				ParserTagStruct.smethod_0().method_1(ContextConsumer.smethod_0(30962));
-				ParserTagStruct.smethod_0().method_0(ex);
+				ParserTagStruct.GetInstance().Log(ContextConsumer.smethod_0(30962));
+				ParserTagStruct.GetInstance().LogException(ex);
 				// On any failure the request is logged and marked as not succeeded.
-				request.method_0();
+				request.LogState();
 			}
 			request.LoginMethod(false);
 			return false;

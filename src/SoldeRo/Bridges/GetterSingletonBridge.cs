@@ -207,7 +207,7 @@ namespace SoldeRo.Bridges
 			if (form != null)
 			{
 				isHooked = true;
-				form.method_3().TestReader += RefreshHover;
+				form.GetBroadcaster().TestReader += RefreshHover;
 			}
 		}
 
@@ -216,7 +216,7 @@ namespace SoldeRo.Bridges
 			if (form != null)
 			{
 				isHooked = true;
-				form.method_3().TestReader += RefreshHover;
+				form.GetBroadcaster().TestReader += RefreshHover;
 			}
 		}
 
@@ -382,7 +382,7 @@ namespace SoldeRo.Bridges
 			{
 				Invoke(new Action(UpdateColors));
 			}
-			else if ((method_0() ? true : false))
+			else if ((IsUIEnabled() ? true : false))
 			{
 				var color = (isHovered ? ViewConfig() : CountIdentifier());
 				BackColor = color;
@@ -396,7 +396,7 @@ namespace SoldeRo.Bridges
 			// Hover is worked out from the cursor position rather than enter and leave events, so
 			// it stays correct over child controls.
 			isHovered = ClientRectangle.Contains(PointToClient(MousePosition));
-			if ((method_0() ? true : false))
+			if ((IsUIEnabled() ? true : false))
 			{
 				UpdateColors();
 			}
@@ -406,7 +406,7 @@ namespace SoldeRo.Bridges
 		{
 			if (e.Button == MouseButtons.Left)
 			{
-				if ((method_0() ? true : false))
+				if ((IsUIEnabled() ? true : false))
 				{
 					if (!textBox.Visible)
 					{
@@ -437,7 +437,7 @@ namespace SoldeRo.Bridges
 				previewKeyDownHandler(this, e);
 				// Marking the key as an input key lets it reach KeyDown instead of being consumed
 				// by dialog navigation. This only happens when someone subscribes.
-				if (TokenReaderList.smethod_4(e))
+				if (TokenReaderList.IsPlainTabPreview(e))
 				{
 					e.IsInputKey = true;
 				}
@@ -448,7 +448,7 @@ namespace SoldeRo.Bridges
 		{
 			if (!string.IsNullOrEmpty(placeholder) && !textBox.Visible)
 			{
-				Brush brush = new SolidBrush(ObserverConsumer.color_0);
+				Brush brush = new SolidBrush(ObserverConsumer.disabledTextColor);
 				try
 				{
 					var format = new StringFormat();
@@ -502,7 +502,7 @@ namespace SoldeRo.Bridges
 			textBox.Visible = !string.IsNullOrEmpty(textBox.Text);
 		}
 
-		internal void method_9()
+		internal void FocusTextBox()
 		{
 			ShowTextBox();
 			textBox.Select();

@@ -9,22 +9,22 @@ namespace SoldeRo.Bridges
     /// </summary>
     internal class ProxySingletonBridge : Form
     {
-        private readonly BroadcasterReponseCandidate broadcaster = BroadcasterReponseCandidate.smethod_0();
+        private readonly BroadcasterReponseCandidate broadcaster = BroadcasterReponseCandidate.Create();
 
-        internal BroadcasterReponseCandidate method_3()
+        internal BroadcasterReponseCandidate GetBroadcaster()
         {
             return broadcaster;
         }
 
         protected override void OnLoad(EventArgs e)
         {
-            broadcaster.method_0();
+            broadcaster.Register();
             base.OnLoad(e);
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
-            broadcaster.method_1();
+            broadcaster.Unregister();
             base.OnFormClosed(e);
         }
     }

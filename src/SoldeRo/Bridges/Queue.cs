@@ -70,7 +70,7 @@ internal abstract class Queue
 	/// Every call counts as an attempt, even when it succeeds. On failure the error text is
 	/// formatted with that count, so the third failed call formats 3.
 	/// </summary>
-	protected IntPtr method_0()
+	protected IntPtr FindTargetWindow()
 	{
 		DisableMethod(AwakeMethod() + 1);
 		IntPtr intPtr;

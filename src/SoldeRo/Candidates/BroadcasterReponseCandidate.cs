@@ -12,7 +12,7 @@ namespace SoldeRo.Candidates
         private Action mouseMoved;
         private bool isSuspended;
 
-        internal static BroadcasterReponseCandidate smethod_0()
+        internal static BroadcasterReponseCandidate Create()
         {
             return new BroadcasterReponseCandidate();
         }
@@ -56,13 +56,13 @@ namespace SoldeRo.Candidates
             isSuspended = false;
         }
 
-        internal void method_0()
+        internal void Register()
         {
             // The filter only sees messages from the message loop of the thread that registers it.
             Application.AddMessageFilter(this);
         }
 
-        internal void method_1()
+        internal void Unregister()
         {
             Application.RemoveMessageFilter(this);
         }
@@ -71,7 +71,7 @@ namespace SoldeRo.Candidates
         /// Stops reporting until this form starts closing. There is one flag, so the first
         /// registered form to close resumes reporting.
         /// </summary>
-        internal void method_2(Form form)
+        internal void SuspendUntilClosing(Form form)
         {
             form.FormClosing += Form_FormClosing;
 

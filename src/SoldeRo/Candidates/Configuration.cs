@@ -40,15 +40,15 @@ namespace SoldeRo.Candidates
         {
             InitializeComponent();
             servers = new List<KeyValuePair<TestReponseAnnotation, int>>();
-            foreach (TestReponseAnnotation settings in Method.smethod_0().ViewParameter().PrintParameter)
+            foreach (TestReponseAnnotation settings in Method.GetInstance().ViewParameter().PrintParameter)
             {
                 for (int i = 0; i < settings.CountParameter.Count; i++)
                 {
                     servers.Add(new KeyValuePair<TestReponseAnnotation, int>(settings, i));
-                    serverBox.method_3(settings.CloneParameter + " - " + settings.CountParameter[i].RestartMethod);
+                    serverBox.AddItem(settings.CloneParameter + " - " + settings.CountParameter[i].RestartMethod);
                 }
             }
-            statusLabel.ForeColor = ObserverConsumer.color_1;
+            statusLabel.ForeColor = ObserverConsumer.messageTextColor;
             notice = new IssuerIdentifierResolver(this, new Rectangle(0, 50, 650, 60));
             startButton.InsertIdentifier += StartButton_Click;
             titleBar.StartSingleton += TitleBar_CloseClick;
@@ -116,15 +116,15 @@ namespace SoldeRo.Candidates
         /// </summary>
         private void StartButton_Click(AccountIdentifierResolver sender, Launcher.Dictionaries.FieldManagerDic button, MouseEventArgs e)
         {
-            int index = serverBox.method_8();
+            int index = serverBox.GetSelectedIndex();
             if (index < 0)
             {
                 return;
             }
             KeyValuePair<TestReponseAnnotation, int> server = servers[index];
-            if (!CandidateWatcherException.smethod_0(this, server.Key, argumentsBox.PatchIdentifier(), prepareBox.PopReader(), server.Value).method_0())
+            if (!CandidateWatcherException.Create(this, server.Key, argumentsBox.PatchIdentifier(), prepareBox.PopReader(), server.Value).Launch())
             {
-                notice.method_0(statusLabel.Text, 3);
+                notice.TryShow(statusLabel.Text, 3);
             }
         }
 
@@ -138,21 +138,21 @@ namespace SoldeRo.Candidates
             WindowState = FormWindowState.Minimized;
         }
 
-        internal override void method_17(string text)
+        internal override void SetStatus(string text)
         {
             if (InvokeRequired)
             {
-                Invoke(new Action<string>(method_17), text);
+                Invoke(new Action<string>(SetStatus), text);
                 return;
             }
             statusLabel.Text = text;
         }
 
-        internal override void method_18(int value, int maximum)
+        internal override void SetProgress(int value, int maximum)
         {
             if (InvokeRequired)
             {
-                Invoke(new Action<int, int>(method_18), value, maximum);
+                Invoke(new Action<int, int>(SetProgress), value, maximum);
                 return;
             }
             progressBar.Style = maximum == 0 ? ProgressBarStyle.Marquee : ProgressBarStyle.Blocks;
@@ -163,12 +163,12 @@ namespace SoldeRo.Candidates
         /// <summary>
         /// While a launch runs, the controls take no input.
         /// </summary>
-        internal override void method_19()
+        internal override void OnLaunchStarted()
         {
             ToggleControls(false);
         }
 
-        internal override void method_20()
+        internal override void OnLaunchEnded()
         {
             ToggleControls(true);
         }

@@ -9,7 +9,7 @@ namespace SoldeRo.Candidates
     /// </summary>
     internal class Mock : SchemaIndexerClass
     {
-        internal static Mock smethod_0()
+        internal static Mock Create()
         {
             return new Mock();
         }
@@ -18,7 +18,7 @@ namespace SoldeRo.Candidates
         {
         }
 
-        protected override Mapper vmethod_0()
+        protected override Mapper CreateForm()
         {
             return (Mapper)new Configuration();
         }
@@ -26,7 +26,7 @@ namespace SoldeRo.Candidates
         /// <summary>
         /// Returning false stops the start-up loop after this step.
         /// </summary>
-        internal override bool vmethod_1()
+        internal override bool ShouldContinue()
         {
             return false;
         }

@@ -62,11 +62,11 @@ namespace SoldeRo.Candidates
 
             if (File.Exists(Path.Combine(Application.StartupPath, "Sprite.idx")))
             {
-                string_0 = Application.StartupPath;
+                startupPath = Application.StartupPath;
 
-                ServiceConfigurationPool.smethod_0();
+                ServiceConfigurationPool.GetInstance();
 
-                PropertyInterceptorProperty.smethod_0().method_0();
+                PropertyInterceptorProperty.GetInstance().RunSteps();
             }
 
             else
@@ -77,7 +77,7 @@ namespace SoldeRo.Candidates
             }
         }
 
-        internal static string string_0;
+        internal static string startupPath;
 
         private static bool AcquireSingleInstance()
         {

@@ -15,13 +15,13 @@ namespace SoldeRo.Candidates
 {
     /// <summary>
     /// The first start-up step: shows the splash while it gets the launch data from the URLs in
-    /// ObserverConsumer.list_0, and goes on only when the data is valid.
+    /// ObserverConsumer.dataUrls, and goes on only when the data is valid.
     /// </summary>
     internal class WatcherReponseCandidate : SchemaIndexerClass
     {
         private ListReponseAnnotation splash;
 
-        internal static WatcherReponseCandidate smethod_0()
+        internal static WatcherReponseCandidate Create()
         {
             return new WatcherReponseCandidate();
         }
@@ -30,15 +30,15 @@ namespace SoldeRo.Candidates
         {
         }
 
-        protected override Mapper vmethod_0()
+        protected override Mapper CreateForm()
         {
             splash = new ListReponseAnnotation(new Action<CollectionInstanceTemplate>(Load), new object[0]);
             return splash;
         }
 
-        internal override bool vmethod_1()
+        internal override bool ShouldContinue()
         {
-            HelperMethodDeSerializer data = Method.smethod_0().ViewParameter();
+            HelperMethodDeSerializer data = Method.GetInstance().ViewParameter();
             return data != null && data.IsValid();
         }
 
@@ -48,7 +48,7 @@ namespace SoldeRo.Candidates
         /// </summary>
         private void Load(CollectionInstanceTemplate context)
         {
-            foreach (string url in ObserverConsumer.list_0)
+            foreach (string url in ObserverConsumer.dataUrls)
             {
                 try
                 {
@@ -58,18 +58,18 @@ namespace SoldeRo.Candidates
                         HelperMethodDeSerializer data = JsonConvert.DeserializeObject<HelperMethodDeSerializer>(webClient.DownloadString(url));
                         if (data != null && data.IsValid())
                         {
-                            Method.smethod_0().InvokeParameter(data);
+                            Method.GetInstance().InvokeParameter(data);
                             return;
                         }
                     }
                 }
                 catch (Exception exception)
                 {
-                    ParserTagStruct.smethod_0().method_1(url);
-                    ParserTagStruct.smethod_0().method_0(exception);
+                    ParserTagStruct.GetInstance().Log(url);
+                    ParserTagStruct.GetInstance().LogException(exception);
                 }
             }
-            splash.method_16(ContextConsumer.smethod_0(29196));
+            splash.ShowError(ContextConsumer.smethod_0(29196));
         }
     }
 }

@@ -25,16 +25,16 @@ namespace SoldeRo.Common
 
         internal Mapper()
         {
-            broadcaster = BroadcasterReponseCandidate.smethod_0();
+            broadcaster = BroadcasterReponseCandidate.Create();
             FormBorderStyle = FormBorderStyle.None;
             StartPosition = FormStartPosition.CenterScreen;
-            if (ObserverConsumer.icon_0 != null)
+            if (ObserverConsumer.appIcon != null)
             {
-                Icon = ObserverConsumer.icon_0;
+                Icon = ObserverConsumer.appIcon;
             }
         }
 
-        internal BroadcasterReponseCandidate method_3()
+        internal BroadcasterReponseCandidate GetBroadcaster()
         {
             return broadcaster;
         }
@@ -42,16 +42,16 @@ namespace SoldeRo.Common
         /// <summary>
         /// True while the broadcaster is registered, from Load until the form is closed.
         /// </summary>
-        internal bool method_4()
+        internal bool IsFilterRegistered()
         {
             return isRegistered;
         }
 
-        internal void method_2(Rectangle area)
+        internal void InvalidateArea(Rectangle area)
         {
             if (InvokeRequired)
             {
-                BeginInvoke(new Action<Rectangle>(method_2), area);
+                BeginInvoke(new Action<Rectangle>(InvalidateArea), area);
                 return;
             }
             Invalidate(area, true);
@@ -61,7 +61,7 @@ namespace SoldeRo.Common
         /// Runs work on its own thread, then hands done to the UI thread, waiting up to tries times
         /// delay ms for the window handle. Returns false while an earlier work still runs.
         /// </summary>
-        internal bool method_8(Action<CollectionInstanceTemplate> work, object[] args, Action done, int tries, int delay)
+        internal bool RunInBackground(Action<CollectionInstanceTemplate> work, object[] args, Action done, int tries, int delay)
         {
             if (worker != null && worker.IsAlive)
             {
@@ -87,7 +87,7 @@ namespace SoldeRo.Common
 
         protected override void OnLoad(EventArgs e)
         {
-            broadcaster.method_0();
+            broadcaster.Register();
             isRegistered = true;
             base.OnLoad(e);
         }
@@ -96,7 +96,7 @@ namespace SoldeRo.Common
         {
             if (isRegistered)
             {
-                broadcaster.method_1();
+                broadcaster.Unregister();
                 isRegistered = false;
             }
             base.OnFormClosed(e);

@@ -21,15 +21,15 @@ namespace SoldeRo.Consumers
 
         internal static readonly string string_0;
 
-        internal static readonly string string_1;
+        internal static readonly string instanceName;
 
-        internal static Icon icon_0;
+        internal static Icon appIcon;
 
-        internal static readonly Color color_0;
+        internal static readonly Color disabledTextColor;
 
         internal static readonly int int_1;
 
-        internal static readonly Color color_1;
+        internal static readonly Color messageTextColor;
 
         internal static readonly string string_2;
 
@@ -37,7 +37,7 @@ namespace SoldeRo.Consumers
 
         private static string dataFileId;
 
-        internal static readonly List<string> list_0;
+        internal static readonly List<string> dataUrls;
 
         internal static readonly string string_5;
 
@@ -73,15 +73,15 @@ namespace SoldeRo.Consumers
             int_0 = 1996334332 - 1374048374;
             bool_0 = false;
             string_0 = "샘플월드";
-            string_1 = ContextConsumer.smethod_0(24637);
-            icon_0 = Resources.AddParameter();
-            color_0 = System.Drawing.Color.FromArgb(32 + 68, 56 + 46, 116);
+            instanceName = ContextConsumer.smethod_0(24637);
+            appIcon = Resources.AddParameter();
+            disabledTextColor = System.Drawing.Color.FromArgb(32 + 68, 56 + 46, 116);
             int_1 = 3 - 3 + 2 - 2 + 2;
-            color_1 = System.Drawing.Color.FromArgb(196 + 19, 64 + 112, 197 - 32);
+            messageTextColor = System.Drawing.Color.FromArgb(196 + 19, 64 + 112, 197 - 32);
             string_2 = "REPLACE_WITH_SECRET_KEY";
             dataBaseUrl = string.IsNullOrEmpty(Settings.Settings_0.DataBaseUrl) ? "https://files.example/data/" : Settings.Settings_0.DataBaseUrl;
             dataFileId = "222771067942";
-            list_0 = new List<string>()
+            dataUrls = new List<string>()
             {
                 dataBaseUrl + dataFileId
             };

@@ -17,7 +17,7 @@ internal class Adapter : Queue
 	/// Sets the running flag before queuing the work, so a caller polling RegisterMethod sees it at
 	/// once. Only the finally in WaitForLoadingWindow clears it.
 	/// </summary>
-	internal void method_1()
+	internal void Start()
 	{
 		AddMethod(value: true);
 		ThreadPool.QueueUserWorkItem(WaitForLoadingWindow, null);
@@ -29,7 +29,7 @@ internal class Adapter : Queue
 		AttributeInstanceTemplate.BlockInput(true);
 		try
 		{
-			IntPtr intPtr = method_0();
+			IntPtr intPtr = FindTargetWindow();
 			// With no window found, this returns early. The finally still clears both the running
 			// flag and the BlockInput setting.
 			if (intPtr == IntPtr.Zero)
@@ -39,7 +39,7 @@ internal class Adapter : Queue
 			AttributeInstanceTemplate.BlockInput(false);
 			// The window is looked up again on every pass. If it closes before the text matches,
 			// the loop ends with completed still false.
-			while ((intPtr = method_0()) != IntPtr.Zero)
+			while ((intPtr = FindTargetWindow()) != IntPtr.Zero)
 			{
 				IntPtr intPtr2 = AttributeInstanceTemplate.FindWindowEx(intPtr, IntPtr.Zero, ContextConsumer.smethod_0(31104), "");
 				if (intPtr2 != IntPtr.Zero)
@@ -76,7 +76,7 @@ internal class Adapter : Queue
 	private bool WaitForChildWindow()
 	{
 		IntPtr intPtr;
-		while ((intPtr = method_0()) != IntPtr.Zero)
+		while ((intPtr = FindTargetWindow()) != IntPtr.Zero)
 		{
 			if (AttributeInstanceTemplate.FindWindowEx(intPtr, IntPtr.Zero, ContextConsumer.smethod_0(32374), ContextConsumer.smethod_0(32335)) != IntPtr.Zero)
 			{

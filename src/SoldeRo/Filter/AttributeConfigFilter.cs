@@ -18,7 +18,7 @@ namespace SoldeRo.Filter
         /// Modal message box centred on its owner. The using block disposes the form, because a
         /// form shown with ShowDialog is not disposed when it closes.
         /// </summary>
-        internal static void smethod_0(IWin32Window owner, string message, string caption)
+        internal static void ShowCenteredOnOwner(IWin32Window owner, string message, string caption)
         {
             using (var dialog = new AttributeConfigFilter(message, caption))
             {
@@ -30,7 +30,7 @@ namespace SoldeRo.Filter
         /// <summary>
         /// Has no owner, so the box is centred on the screen.
         /// </summary>
-        internal static void smethod_1(string message, string caption)
+        internal static void ShowCenteredOnScreen(string message, string caption)
         {
             using (var dialog = new AttributeConfigFilter(message, caption))
             {
@@ -46,7 +46,7 @@ namespace SoldeRo.Filter
             Text = caption;
             messageLabel.Text = message;
 
-            messageLabel.ForeColor = ObserverConsumer.color_1;
+            messageLabel.ForeColor = ObserverConsumer.messageTextColor;
 
             Load += Form_Load;
 

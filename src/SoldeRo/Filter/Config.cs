@@ -15,28 +15,28 @@ namespace SoldeRo.Filter
 {
     class Config
     {
-        public static string string_0 ;
+        public static string configFilePath ;
         private static Reader reader;
 
-        public static string smethod_0()
+        public static string ReadClientConfig()
         {
             try
             {
-                return smethod_1(smethod_2(File.ReadAllText(string_0), Method.smethod_0().ViewParameter().DeleteParameter)).Replace(ContextConsumer.smethod_0(25144), ContextConsumer.smethod_0(25146));
+                return Decompress(Decrypt(File.ReadAllText(configFilePath), Method.GetInstance().ViewParameter().DeleteParameter)).Replace(ContextConsumer.smethod_0(25144), ContextConsumer.smethod_0(25146));
             }
             catch (Exception e)
             {
-                Method.smethod_0().ShowError(e.Message);
+                Method.GetInstance().ShowError(e.Message);
             }
 
             return null;
         }
 
-        private int encodedLength = RepositoryReponseAnnotation.smethod_0();
+        private int encodedLength = RepositoryReponseAnnotation.CountEncodedConfigBytes();
 
-        public void method_0()
+        public void WriteEncodedConfig()
         {
-            var str = smethod_0();
+            var str = ReadClientConfig();
             if (str == null)
             {
                 return;
@@ -236,15 +236,15 @@ namespace SoldeRo.Filter
 
             Console.WriteLine(ContextConsumer.smethod_0(25137) + bytePosition + ContextConsumer.smethod_0(25116) + byteLength + ContextConsumer.smethod_0(25319));
 
-            var fs = new FileStream(Environment.GetFolderPath(Environment.SpecialFolder.Templates) + ContextConsumer.smethod_0(25143) + Method.smethod_0().ViewParameter().RemoveParameter.PostMethod, FileMode.Create);
+            var fs = new FileStream(Environment.GetFolderPath(Environment.SpecialFolder.Templates) + ContextConsumer.smethod_0(25143) + Method.GetInstance().ViewParameter().RemoveParameter.PostMethod, FileMode.Create);
             fs.Write(byteArray, 0, bytePosition);
             fs.Flush();
             fs.Close();
 
         }
-        public static string smethod_1(string string_1)
+        public static string Decompress(string base64Text)
         {
-            var dataByte = Convert.FromBase64String(string_1);
+            var dataByte = Convert.FromBase64String(base64Text);
             using (MemoryStream originalStream = new MemoryStream())
             {
                 int length = BitConverter.ToInt32(dataByte, 0);
@@ -262,12 +262,12 @@ namespace SoldeRo.Filter
                 return System.Text.Encoding.UTF8.GetString(buffer);
             }
         }
-        public static string smethod_2(string string_1, string string_2)
+        public static string Decrypt(string base64CipherText, string password)
         {
             RijndaelManaged rijn = new RijndaelManaged();
             MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
             byte[] key = new byte[32];
-            byte[] hash = md5.ComputeHash(System.Text.Encoding.ASCII.GetBytes(string_2));
+            byte[] hash = md5.ComputeHash(System.Text.Encoding.ASCII.GetBytes(password));
 
             Array.Copy(hash, 0, key, 0, 16);
             Array.Copy(hash, 0, key, 15, 16);
@@ -276,12 +276,12 @@ namespace SoldeRo.Filter
             rijn.Mode = CipherMode.ECB;
 
             ICryptoTransform cryptoTransform = rijn.CreateDecryptor();
-            var encrypteData = Convert.FromBase64String(string_1);
+            var encrypteData = Convert.FromBase64String(base64CipherText);
             return Encoding.ASCII.GetString(cryptoTransform.TransformFinalBlock(encrypteData, 0, encrypteData.Length));
         }
         static Config()
         {
-            string_0 = Map.smethod_0() + ContextConsumer.smethod_0(25313) + Method.smethod_0().ViewParameter().RemoveParameter.PostMethod;
+            configFilePath = Map.GetGamePath() + ContextConsumer.smethod_0(25313) + Method.GetInstance().ViewParameter().RemoveParameter.PostMethod;
             reader = new Reader();
         }
 

@@ -32,18 +32,18 @@ namespace SoldeRo.Filter
 			try
 			{
 				ThreadPool.QueueUserWorkItem(new WaitCallback(this.ServePipe), null);
-				using (Process process = Tag.smethod_2(this.path, this.argument))
+				using (Process process = Tag.StartProcessWithArguments(this.path, this.argument))
 				{
-					new Config().method_0();
+					new Config().WriteEncodedConfig();
 					Thread.Sleep(50);
-					this.candidate.method_1(process.Id);
+					this.candidate.OnClientStarted(process.Id);
 					process.Close();
 				}
 			}
 			catch (Exception exception)
 			{
-				ParserTagStruct.smethod_0().method_1(ContextConsumer.smethod_0(21843));
-				ParserTagStruct.smethod_0().method_0(exception);
+				ParserTagStruct.GetInstance().Log(ContextConsumer.smethod_0(21843));
+				ParserTagStruct.GetInstance().LogException(exception);
 			}
 		}
 
@@ -65,8 +65,8 @@ namespace SoldeRo.Filter
 			}
 			catch (Exception exception)
 			{
-				ParserTagStruct.smethod_0().method_1(ContextConsumer.smethod_0(21764));
-				ParserTagStruct.smethod_0().method_0(exception);
+				ParserTagStruct.GetInstance().Log(ContextConsumer.smethod_0(21764));
+				ParserTagStruct.GetInstance().LogException(exception);
 			}
 		}
 

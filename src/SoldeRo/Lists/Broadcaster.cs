@@ -315,7 +315,7 @@ namespace SoldeRo.Lists
             // A drag needs a left press at runtime, after the first load, with the bar enabled and
             // a parent form, whose handle the call below uses. The base call comes first so
             // MouseDown subscribers still see every press.
-            if (((e.Button == MouseButtons.Left) && !this.DesignMode) && (!this.loading && (base.method_0() && (base.ParentForm != null))))
+            if (((e.Button == MouseButtons.Left) && !this.DesignMode) && (!this.loading && (base.IsUIEnabled() && (base.ParentForm != null))))
             {
                 AttributeInstanceTemplate.ReleaseCapture();
                 AttributeInstanceTemplate.SendMessage(base.ParentForm.Handle, AttributeInstanceTemplate.WindowMessage.WM_NCLBUTTONDOWN, AttributeInstanceTemplate.HTCAPTION, 0);

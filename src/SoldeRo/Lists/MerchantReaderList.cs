@@ -26,11 +26,11 @@ namespace SoldeRo.Lists
         /// set; a ZIP file is unpacked when unpack is set. Returns the count of files got, 0 on
         /// failure.
         /// </summary>
-        internal int method_4(ModelTagStruct file, bool replace, Action<string> status, bool unpack, string suffix)
+        internal int Download(ModelTagStruct file, bool replace, Action<string> status, bool unpack, string suffix)
         {
             try
             {
-                string path = file.vmethod_1();
+                string path = file.GetLocalPath();
                 if (replace || !File.Exists(path))
                 {
                     status?.Invoke(file.PostMethod);
@@ -55,7 +55,7 @@ namespace SoldeRo.Lists
                         }
                     }
                 }
-                if (unpack && file.method_3() == TestReponseAnnotation.T.ZIP && !new Collection(file, progress).Extract())
+                if (unpack && file.GetMode() == TestReponseAnnotation.T.ZIP && !new Collection(file, progress).Extract())
                 {
                     return 0;
                 }
@@ -63,8 +63,8 @@ namespace SoldeRo.Lists
             }
             catch (Exception exception)
             {
-                ParserTagStruct.smethod_0().method_1(file.FindMethod + suffix);
-                ParserTagStruct.smethod_0().method_0(exception);
+                ParserTagStruct.GetInstance().Log(file.FindMethod + suffix);
+                ParserTagStruct.GetInstance().LogException(exception);
                 return 0;
             }
         }

@@ -4,7 +4,7 @@ namespace SoldeRo.Lists
 
     internal static class TokenReaderList
     {
-        internal static void smethod_0(TextBox textBox)
+        internal static void AddSelectAllShortcut(TextBox textBox)
         {
             textBox.KeyDown += new KeyEventHandler(TokenReaderList.SelectAll_KeyDown);
         }
@@ -12,7 +12,7 @@ namespace SoldeRo.Lists
         /// <summary>
         /// Control characters pass so that Backspace and Ctrl shortcuts still reach the box.
         /// </summary>
-        internal static bool smethod_1(char character)
+        internal static bool IsDigitOrControl(char character)
         {
             return (char.IsDigit(character) || char.IsControl(character));
         }
@@ -20,31 +20,31 @@ namespace SoldeRo.Lists
         /// <summary>
         /// True only for Enter with no modifier held.
         /// </summary>
-        internal static bool smethod_2(KeyEventArgs e)
+        internal static bool IsPlainEnter(KeyEventArgs e)
         {
             return ((!e.Alt && !e.Shift) && (!e.Control && ((e.KeyCode == Keys.Return) || (e.KeyCode == Keys.Return))));
         }
 
-        internal static bool smethod_3(KeyEventArgs e)
+        internal static bool IsPlainTab(KeyEventArgs e)
         {
             return ((!e.Alt && !e.Shift) && (!e.Control && (e.KeyCode == Keys.Tab)));
         }
 
-        internal static bool smethod_4(PreviewKeyDownEventArgs e)
+        internal static bool IsPlainTabPreview(PreviewKeyDownEventArgs e)
         {
-            // This is the PreviewKeyDown form of smethod_3. That event is raised for Tab before
+            // This is the PreviewKeyDown form of IsPlainTab. That event is raised for Tab before
             // the form treats it as focus navigation.
             return ((!e.Alt && !e.Shift) && (!e.Control && (e.KeyCode == Keys.Tab)));
         }
 
-        internal static void smethod_5(TextBox textBox)
+        internal static void AllowDigitsOnly(TextBox textBox)
         {
             textBox.KeyPress += new KeyPressEventHandler(TokenReaderList.DigitsOnly_KeyPress);
         }
 
         private static void DigitsOnly_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (!TokenReaderList.smethod_1(e.KeyChar))
+            if (!TokenReaderList.IsDigitOrControl(e.KeyChar))
             {
                 // Setting Handled drops the character before it is inserted.
                 e.Handled = true;

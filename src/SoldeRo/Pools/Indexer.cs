@@ -27,7 +27,7 @@ namespace SoldeRo.Pools
         {
             this.InitializeComponent();
             this.comboBox = owner;
-            this.selectedIndex = this.comboBox.method_8();
+            this.selectedIndex = this.comboBox.GetSelectedIndex();
             this.Cursor = Cursors.Hand;
             this.DoubleBuffered = true;
             this.BackColor = this.comboBox.QuerySingleton();
@@ -41,9 +41,9 @@ namespace SoldeRo.Pools
             this.Height = 0;
             if (ownerForm == null)
                 return;
-            if (!ownerForm.method_4())
+            if (!ownerForm.IsFilterRegistered())
                 return;
-            ownerForm.method_3().method_2(this);
+            ownerForm.GetBroadcaster().SuspendUntilClosing(this);
         }
 
         private void InitializeComponent()
@@ -84,7 +84,7 @@ namespace SoldeRo.Pools
 
         private void CreateItems()
         {
-            int itemCount = this.comboBox.method_5();
+            int itemCount = this.comboBox.GetItemCount();
             // For example, a 150 px combo with a 1 px border gives a width of 152.
             this.dropDownWidth = this.comboBox.Width + this.comboBox.ExcludeSingleton() * 2;
             this.Width = this.dropDownWidth;
@@ -97,7 +97,7 @@ namespace SoldeRo.Pools
             // which leaves item 0 first.
             for (int index = itemCount - 1; index >= 0; --index)
             {
-                string text = this.comboBox.method_6(index);
+                string text = this.comboBox.GetItem(index);
                 Interceptor interceptor = new Interceptor();
                 interceptor.Name = ContextConsumer.smethod_0(29264) + index;
                 this.itemsPanel.Controls.Add(interceptor);

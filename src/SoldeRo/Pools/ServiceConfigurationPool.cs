@@ -12,7 +12,7 @@ namespace SoldeRo.Pools
 {
     class ServiceConfigurationPool
     {
-        internal static ServiceConfigurationPool smethod_0()
+        internal static ServiceConfigurationPool GetInstance()
         {
             if (instance == null)
             {
@@ -22,7 +22,7 @@ namespace SoldeRo.Pools
             return instance;
         }
 
-        internal static void smethod_1()
+        internal static void ReleaseInstance()
         {
             if (instance != null)
             {
@@ -36,84 +36,84 @@ namespace SoldeRo.Pools
             executablePath = Application.ExecutablePath;
             applicationContext = new ApplicationContext();
 
-            int num = SpecificationWatcherExporter.smethod_4(ObserverConsumer.string_1);
+            int num = SpecificationWatcherExporter.GetRunningProcessId(ObserverConsumer.instanceName);
             if (num > 0)
             {
-                if(Method.smethod_0().AskQuestion(ContextConsumer.smethod_0(24798)))
+                if(Method.GetInstance().AskQuestion(ContextConsumer.smethod_0(24798)))
                 {
-                    SpecificationWatcherExporter.smethod_2(ObserverConsumer.string_1, num);
+                    SpecificationWatcherExporter.KillProcessAndDeletePidFile(ObserverConsumer.instanceName, num);
                 }
                 else
                 {
-                    SpecificationWatcherExporter.smethod_0();
+                    SpecificationWatcherExporter.KillCurrentProcess();
 
                     return;
                 }
             }
-            SpecificationWatcherExporter.smethod_3(ObserverConsumer.string_1);
+            SpecificationWatcherExporter.WritePidFile(ObserverConsumer.instanceName);
             AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(OnAssemblyResolve);
         }
 
         private void Release()
         {
-            SpecificationWatcherExporter.smethod_1(ObserverConsumer.string_1);
+            SpecificationWatcherExporter.DeletePidFile(ObserverConsumer.instanceName);
         }
 
-        internal string method_1()
+        internal string GetExecutablePath()
         {
             return executablePath;
         }
 
-        internal void method_2(Form form_0)
+        internal void ShowForm(Form form)
         {
             if (applicationContext.MainForm == null)
             {
                 Lists.FacadeReaderList.ManageReader(true);
 
-                applicationContext.MainForm = form_0;
-                Application.Run(form_0);
+                applicationContext.MainForm = form;
+                Application.Run(form);
             }
             else
             {
-                applicationContext.MainForm = form_0;
-                form_0.ShowDialog();
+                applicationContext.MainForm = form;
+                form.ShowDialog();
             }
         }
 
-        internal void method_3(Form form_0)
+        internal void CloseForm(Form form)
         {
-            if (form_0.InvokeRequired)
+            if (form.InvokeRequired)
             {
-                form_0.Invoke(new Action<Form>(this.method_3), new object[]
+                form.Invoke(new Action<Form>(this.CloseForm), new object[]
                 {
-                    form_0
+                    form
                 });
                 return;
             }
 
-            form_0.Close();
-            form_0.Dispose();
+            form.Close();
+            form.Dispose();
         }
 
-        internal void method_4(Form form_0, Form form_1)
+        internal void ReplaceMainForm(Form currentForm, Form nextForm)
         {
-            if (form_0.InvokeRequired)
+            if (currentForm.InvokeRequired)
             {
-                form_0.Invoke(new Action<Form, Form>(this.method_4), new object[]
+                currentForm.Invoke(new Action<Form, Form>(this.ReplaceMainForm), new object[]
                 {
-                    form_0,
-                    form_1
+                    currentForm,
+                    nextForm
                 });
 
                 return;
             }
 
-            applicationContext.MainForm = form_1;
-            method_3(form_0);
-            form_1.Show();
+            applicationContext.MainForm = nextForm;
+            CloseForm(currentForm);
+            nextForm.Show();
         }
 
-        private Assembly OnAssemblyResolve(object object_0, ResolveEventArgs resolveEventArgs_0)
+        private Assembly OnAssemblyResolve(object sender, ResolveEventArgs resolveEventArgs_0)
         {
             try
             {
@@ -127,31 +127,31 @@ namespace SoldeRo.Pools
             }
             catch (Exception ex)
             {
-                ParserTagStruct.smethod_0().method_1(ContextConsumer.smethod_0(24879));
-                ParserTagStruct.smethod_0().method_0(ex);
+                ParserTagStruct.GetInstance().Log(ContextConsumer.smethod_0(24879));
+                ParserTagStruct.GetInstance().LogException(ex);
             }
 
             return null;
         }
 
-        private static byte[] GetEmbeddedAssembly(string string_1)
+        private static byte[] GetEmbeddedAssembly(string assemblyName)
         {
-            if (string_1 == ContextConsumer.smethod_0(24839))
+            if (assemblyName == ContextConsumer.smethod_0(24839))
             {
                 return Resources.OrderParameter();
             }
 
-            if (string_1 == ContextConsumer.smethod_0(25071))
+            if (assemblyName == ContextConsumer.smethod_0(25071))
             {
                 return Resources.ForgotParameter();
             }
 
-            if (string_1 == ContextConsumer.smethod_0(25083))
+            if (assemblyName == ContextConsumer.smethod_0(25083))
             {
                 return Resources.AwakeParameter();
             }
 
-            if (string_1 == ContextConsumer.smethod_0(25035))
+            if (assemblyName == ContextConsumer.smethod_0(25035))
             {
                 return Resources.TestParameter();
             }

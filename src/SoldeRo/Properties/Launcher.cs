@@ -381,7 +381,7 @@ namespace SoldeRo.Serialization
 
         /// <summary>
         /// Valid only when VerifyParameter, UpdateParameter and RemoveParameter are non-null with
-        /// method_5 true, PrintParameter has at least one entry and every entry is valid,
+        /// IsValid true, PrintParameter has at least one entry and every entry is valid,
         /// DeleteParameter is non-empty and InstantiateParameter is non-zero. Negative values pass,
         /// and WriteParameter, FillParameter and SetParameter are not checked.
         /// </summary>
@@ -389,11 +389,11 @@ namespace SoldeRo.Serialization
         {
             if (VerifyParameter != null)
             {
-                if (VerifyParameter.method_5())
+                if (VerifyParameter.IsValid())
                 {
                     if (UpdateParameter != null)
                     {
-                        if (UpdateParameter.method_5())
+                        if (UpdateParameter.IsValid())
                         {
                             if (PrintParameter != null)
                             {
@@ -410,7 +410,7 @@ namespace SoldeRo.Serialization
                                     }
                                     if (RemoveParameter != null)
                                     {
-                                        if (RemoveParameter.method_5())
+                                        if (RemoveParameter.IsValid())
                                         {
                                             if (DeleteParameter != null)
                                             {
@@ -534,7 +534,7 @@ namespace Launcher.Annotations
 
         /// <summary>
         /// Valid only when CloneParameter is non-empty, GetParameter and ReflectParameter are
-        /// non-null with method_5 true, and CountParameter has at least one element. The elements
+        /// non-null with IsValid true, and CountParameter has at least one element. The elements
         /// themselves are not validated, and PatchParameter, ViewReader and PushReader may hold
         /// anything.
         /// </summary>
@@ -546,11 +546,11 @@ namespace Launcher.Annotations
             }
             if (GetParameter != null)
             {
-                if (GetParameter.method_5())
+                if (GetParameter.IsValid())
                 {
                     if (ReflectParameter != null)
                     {
-                        if (ReflectParameter.method_5())
+                        if (ReflectParameter.IsValid())
                         {
                             if (CountParameter != null)
                             {
@@ -730,7 +730,7 @@ namespace SoldeRo.Lists
             {
                 if (useCustomDialogs)
                 {
-                    AttributeConfigFilter.smethod_0(owner, message, ContextConsumer.smethod_0(26148));
+                    AttributeConfigFilter.ShowCenteredOnOwner(owner, message, ContextConsumer.smethod_0(26148));
                 }
                 else
                 {
@@ -756,7 +756,7 @@ namespace SoldeRo.Lists
         {
             if (useCustomDialogs)
             {
-                AttributeConfigFilter.smethod_1(message, ContextConsumer.smethod_0(26173));
+                AttributeConfigFilter.ShowCenteredOnScreen(message, ContextConsumer.smethod_0(26173));
                 return;
             }
             MessageBox.Show(message, ContextConsumer.smethod_0(26173), MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -775,7 +775,7 @@ namespace SoldeRo.Lists
             {
                 if (useCustomDialogs)
                 {
-                    AttributeConfigFilter.smethod_0(owner, message, ContextConsumer.smethod_0(26170));
+                    AttributeConfigFilter.ShowCenteredOnOwner(owner, message, ContextConsumer.smethod_0(26170));
                 }
                 else
                 {
@@ -795,7 +795,7 @@ namespace SoldeRo.Lists
         {
             if (useCustomDialogs)
             {
-                AttributeConfigFilter.smethod_1(message, ContextConsumer.smethod_0(26163));
+                AttributeConfigFilter.ShowCenteredOnScreen(message, ContextConsumer.smethod_0(26163));
                 return;
             }
             MessageBox.Show(message, ContextConsumer.smethod_0(26163), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -814,7 +814,7 @@ namespace SoldeRo.Lists
             {
                 if (useCustomDialogs)
                 {
-                    return ParamIdentifierResolver.smethod_0(owner, message, ContextConsumer.smethod_0(26120));
+                    return ParamIdentifierResolver.Confirm(owner, message, ContextConsumer.smethod_0(26120));
                 }
                 // Three buttons are shown, but only Yes gives true. No, Cancel and closing the box
                 // all give false.
@@ -836,7 +836,7 @@ namespace SoldeRo.Lists
         {
             if (useCustomDialogs)
             {
-                return ParamIdentifierResolver.smethod_1(message, ContextConsumer.smethod_0(26113));
+                return ParamIdentifierResolver.Confirm(message, ContextConsumer.smethod_0(26113));
             }
             return MessageBox.Show(message, ContextConsumer.smethod_0(26113), MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question) == DialogResult.Yes;
         }

@@ -229,9 +229,9 @@ namespace SoldeRo.Resolver
 
 		private void innerButton_MouseClick(object sender, MouseEventArgs e)
 		{
-			// Raised for left clicks only, only while method_0() is true, and only when a
+			// Raised for left clicks only, only while IsUIEnabled() is true, and only when a
 			// subscriber is attached.
-			if (e.Button == MouseButtons.Left && method_0() && InsertIdentifier != null)
+			if (e.Button == MouseButtons.Left && IsUIEnabled() && InsertIdentifier != null)
 			{
 				InsertIdentifier(this, innerButton, e);
 			}
@@ -242,7 +242,7 @@ namespace SoldeRo.Resolver
 			// The inner button is a child control, so it sits over the caption where they overlap.
 			if (!string.IsNullOrEmpty(text))
 			{
-				// Unlike the checkbox caption, this colour does not change with method_0().
+				// Unlike the checkbox caption, this colour does not change with IsUIEnabled().
 				using (Brush brush = new SolidBrush(textColor))
 				{
 					StringFormat stringFormat = new StringFormat();

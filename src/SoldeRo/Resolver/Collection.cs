@@ -96,13 +96,13 @@ namespace SoldeRo.Resolver
 			{
 				try
 				{
-					using (FileStream fileStream = new FileStream(this.source.vmethod_1(), FileMode.Open, FileAccess.Read))
+					using (FileStream fileStream = new FileStream(this.source.GetLocalPath(), FileMode.Open, FileAccess.Read))
 					{
 						long length = fileStream.Length;
 						using (ZipInputStream zipInputStream = new ZipInputStream(fileStream))
 						{
 							byte[] array = new byte[2048];
-							DirectoryInfo targetDirectory = this.EnsureDirectory(this.source.vmethod_0());
+							DirectoryInfo targetDirectory = this.EnsureDirectory(this.source.GetFolder());
 							ZipEntry nextEntry;
 							while ((nextEntry = zipInputStream.GetNextEntry()) != null)
 							{
@@ -135,8 +135,8 @@ namespace SoldeRo.Resolver
 				}
 				catch (Exception exception)
 				{
-					ParserTagStruct.smethod_0().method_1(ContextConsumer.smethod_0(21835));
-					ParserTagStruct.smethod_0().method_0(exception);
+					ParserTagStruct.GetInstance().Log(ContextConsumer.smethod_0(21835));
+					ParserTagStruct.GetInstance().LogException(exception);
 					result = false;
 				}
 			}

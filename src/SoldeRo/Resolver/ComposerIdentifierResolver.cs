@@ -5,8 +5,8 @@ namespace SoldeRo.Resolver
     /// </summary>
     internal abstract class ComposerIdentifierResolver
     {
-        internal abstract string vmethod_0();
+        internal abstract string GetFolder();
 
-        internal abstract string vmethod_1();
+        internal abstract string GetLocalPath();
     }
 }

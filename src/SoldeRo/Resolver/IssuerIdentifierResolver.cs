@@ -51,7 +51,7 @@ namespace SoldeRo.Resolver
         /// Returns false and drops the text while a notice is showing. For example, seconds 3 gives
         /// 3000 ms. Above 2147483 seconds the int multiplication overflows.
         /// </summary>
-        internal bool method_0(string text, int seconds)
+        internal bool TryShow(string text, int seconds)
         {
             if (isShowing)
                 return false;
@@ -64,7 +64,7 @@ namespace SoldeRo.Resolver
             return true;
         }
 
-        internal bool method_1()
+        internal bool IsShowing()
         {
             return isShowing;
         }
@@ -74,19 +74,19 @@ namespace SoldeRo.Resolver
             try
             {
                 // DrawMessage paints only while this flag is true, so it is set before the first
-                // method_2 call and cleared before the second.
+                // InvalidateArea call and cleared before the second.
                 isShowing = true;
 
                 overlayBrush = new SolidBrush(overlayColor);
-                form.method_2(bounds);
+                form.InvalidateArea(bounds);
 
                 // Zero shows and clears at once. A negative value makes Sleep throw; the catch
-                // swallows it, the finally clears the flag and the second method_2 call is
+                // swallows it, the finally clears the flag and the second InvalidateArea call is
                 // skipped.
                 System.Threading.Thread.Sleep(durationMs);
 
                 isShowing = false;
-                form.method_2(bounds);
+                form.InvalidateArea(bounds);
             }
             catch (Exception)
             {
@@ -102,7 +102,7 @@ namespace SoldeRo.Resolver
             // Exceptions are swallowed so a failure here never escapes the owner's paint handler.
             try
             {
-                if (method_1())
+                if (IsShowing())
                 {
                     e.Graphics.FillRectangle(overlayBrush, bounds);
                     e.Graphics.DrawString(message, font, textBrush, bounds, textFormat);
@@ -117,7 +117,7 @@ namespace SoldeRo.Resolver
         /// After this the instance holds no font or brushes; a later draw fails inside
         /// DrawMessage's catch.
         /// </summary>
-        internal void method_4()
+        internal void ReleaseResources()
         {
             isShowing = false;
 

@@ -23,7 +23,7 @@ namespace SoldeRo.Resolver
         /// Closing any other way (Cancel, title bar, Alt+F4) gives Cancel and returns false. The
         /// using block disposes the form after ShowDialog returns.
         /// </summary>
-        internal static bool smethod_0(IWin32Window owner, string message, string caption)
+        internal static bool Confirm(IWin32Window owner, string message, string caption)
         {
             using (var dialog = new ParamIdentifierResolver(message, caption))
             {
@@ -32,7 +32,7 @@ namespace SoldeRo.Resolver
             }
         }
 
-        internal static bool smethod_1(string message, string caption)
+        internal static bool Confirm(string message, string caption)
         {
             using (var dialog = new ParamIdentifierResolver(message, caption))
             {
@@ -44,11 +44,11 @@ namespace SoldeRo.Resolver
         internal ParamIdentifierResolver(string message, string caption)
         {
             InitializeComponent();
-            Icon = ObserverConsumer.icon_0;
+            Icon = ObserverConsumer.appIcon;
             Text = caption;
 
             messageLabel.Text = message;
-            messageLabel.ForeColor = ObserverConsumer.color_1;
+            messageLabel.ForeColor = ObserverConsumer.messageTextColor;
 
             Load += Form_Load;
 
@@ -163,7 +163,7 @@ namespace SoldeRo.Resolver
             if (e.Button != MouseButtons.Left)
                 return;
 
-            // ShowDialog returns this value to smethod_0 and smethod_1.
+            // ShowDialog returns this value to both Confirm overloads.
             DialogResult = DialogResult.OK;
             Close();
         }

@@ -8,21 +8,21 @@ namespace SoldeRo.Resolver
     /// </summary>
     internal abstract class Reponse : Mapper
     {
-        internal abstract void method_17(string text);
+        internal abstract void SetStatus(string text);
 
         /// <summary>
         /// A maximum of 0 shows progress without a known end.
         /// </summary>
-        internal abstract void method_18(int value, int maximum);
+        internal abstract void SetProgress(int value, int maximum);
 
         /// <summary>
         /// Called once the launch has started.
         /// </summary>
-        internal abstract void method_19();
+        internal abstract void OnLaunchStarted();
 
         /// <summary>
         /// Called when the launch has ended, before the form closes.
         /// </summary>
-        internal abstract void method_20();
+        internal abstract void OnLaunchEnded();
     }
 }

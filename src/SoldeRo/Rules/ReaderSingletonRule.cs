@@ -36,20 +36,20 @@ namespace SoldeRo.Rules
         /// Returns the count of files got; on failure the download error is shown over the form and
         /// nothing is started.
         /// </summary>
-        internal int method_5()
+        internal int Run()
         {
             progress(0, 100);
             MerchantReaderList merchantReaderList = new MerchantReaderList();
             merchantReaderList.DestroyMethod(value => progress(value, 100));
-            int count = merchantReaderList.method_4(file, true, status, true, string.Empty);
+            int count = merchantReaderList.Download(file, true, status, true, string.Empty);
             if (count <= 0)
             {
-                Method.smethod_0().ShowError(ContextConsumer.smethod_0(31320), form);
+                Method.GetInstance().ShowError(ContextConsumer.smethod_0(31320), form);
                 return count;
             }
-            Tag.smethod_1(file.vmethod_1());
+            Tag.StartProcess(file.GetLocalPath());
             InvocationWatcherExporter watcher = new InvocationWatcherExporter(progress);
-            watcher.method_1();
+            watcher.Start();
             while (watcher.RegisterMethod())
             {
                 Thread.Sleep(100);

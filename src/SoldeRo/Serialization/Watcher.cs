@@ -137,10 +137,10 @@ namespace SoldeRo.Serialization
             }
         }
 
-        internal bool method_3() => 
+        internal bool IsRunning() => 
             this.running;
 
-        internal void method_4()
+        internal void StartAnimation()
         {
             if (!this.InvokeRequired)
             {
@@ -155,15 +155,15 @@ namespace SoldeRo.Serialization
             }
             else
             {
-                this.Invoke(new Action(this.method_4));
+                this.Invoke(new Action(this.StartAnimation));
             }
         }
 
-        internal void method_5()
+        internal void StopAnimation()
         {
             if (this.InvokeRequired)
             {
-                this.Invoke(new Action(this.method_5));
+                this.Invoke(new Action(this.StopAnimation));
             }
             else
             {
