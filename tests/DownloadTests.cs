@@ -33,7 +33,7 @@ namespace SoldeRo.Tests
                 server.Files["data.zip"] = Zip("data/Map.idx", "maps");
                 List<int> progress = new List<int>();
                 MerchantReaderList downloader = new MerchantReaderList();
-                downloader.DestroyMethod(progress.Add);
+                downloader.SetProgressHandler(progress.Add);
                 ModelTagStruct file = new ModelTagStruct { PostMethod = "data.zip", FindMethod = DataServer.BaseUrl + "data.zip", SetupMethod = "ZIP" };
                 Assert.Equal(1, downloader.Download(file, true, null, true, string.Empty));
                 Assert.Equal("maps", File.ReadAllText(Path.Combine(game, "data", "Map.idx")));

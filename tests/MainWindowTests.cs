@@ -55,13 +55,13 @@ namespace SoldeRo.Tests
             using (Configuration window = new Configuration())
             {
                 Broadcaster titleBar = (Broadcaster)window.Controls["titleBar"];
-                titleBar.DeleteConfig(titleBar.InterruptConfig());
-                titleBar.WriteConfig(new Bitmap(4, 4));
-                titleBar.WriteConfig(titleBar.PopConfig());
+                titleBar.SetTitleImage(titleBar.GetTitleImage());
+                titleBar.SetBackgroundImage(new Bitmap(4, 4));
+                titleBar.SetBackgroundImage(titleBar.GetBackgroundImage());
                 GetterSingletonBridge argumentsBox = (GetterSingletonBridge)window.Controls["argumentsBox"];
-                argumentsBox.CheckConfig(new Bitmap(4, 4));
-                argumentsBox.CheckConfig(argumentsBox.PushConfig());
-                foreach (Bitmap image in new[] { titleBar.InterruptConfig(), titleBar.PopConfig(), argumentsBox.PushConfig() })
+                argumentsBox.SetHoverImage(new Bitmap(4, 4));
+                argumentsBox.SetHoverImage(argumentsBox.GetHoverImage());
+                foreach (Bitmap image in new[] { titleBar.GetTitleImage(), titleBar.GetBackgroundImage(), argumentsBox.GetHoverImage() })
                 {
                     using (Graphics graphics = Graphics.FromImage(new Bitmap(8, 8)))
                     {
@@ -78,7 +78,7 @@ namespace SoldeRo.Tests
             using (Configuration window = new Configuration())
             {
                 ValInstanceTemplate servers = (ValInstanceTemplate)window.Controls["serverBox"];
-                servers.CallSingleton(100);
+                servers.SetDropDownInterval(100);
                 using (Indexer popup = new Indexer(null, servers))
                 {
                     Support.Call(popup, "Indexer_Shown", popup, EventArgs.Empty);

@@ -16,7 +16,7 @@ namespace SoldeRo.Tests
         [Fact]
         public void FirstStepGetsTheLaunchDataFromTheServerAndGoesOn()
         {
-            Method.GetInstance().InvokeParameter(null);
+            Method.GetInstance().SetLaunchData(null);
             using (DataServer server = new DataServer())
             {
                 server.Files["222771067942"] = Encoding.UTF8.GetBytes(Support.DataJson());
@@ -24,7 +24,7 @@ namespace SoldeRo.Tests
                 WatcherReponseCandidate step = WatcherReponseCandidate.Create();
                 Support.Call(step, "Load", new object[] { null });
                 Assert.True(step.ShouldContinue());
-                Assert.Equal("10.1.2.3", Method.GetInstance().ViewParameter().PrintParameter[0].CountParameter[0].ValidateMethod);
+                Assert.Equal("10.1.2.3", Method.GetInstance().GetLaunchData().PrintParameter[0].CountParameter[0].ValidateMethod);
             }
         }
 

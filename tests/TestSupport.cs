@@ -80,7 +80,7 @@ namespace SoldeRo.Tests
         internal static HelperMethodDeSerializer UseData(string json = null)
         {
             HelperMethodDeSerializer data = JsonConvert.DeserializeObject<HelperMethodDeSerializer>(json ?? DataJson());
-            Method.GetInstance().InvokeParameter(data);
+            Method.GetInstance().SetLaunchData(data);
             return data;
         }
 

@@ -4,62 +4,62 @@ namespace Launcher.Annotations
 {
 	internal class WorkerReponseAnnotation
 	{
-		private string name;
+		private string serverAddress;
 
-		private ushort number;
+		private ushort port;
 
-		private string filePath;
+		private string clientPath;
 
-		private int firstValue;
+		private int clientMode;
 
 		private int secondValue;
 
-		internal string MapMethod()
+		internal string GetServerAddress()
 		{
-			return this.name;
+			return this.serverAddress;
 		}
 
-		internal void CountMethod(string value)
+		internal void SetServerAddress(string value)
 		{
-			this.name = value;
+			this.serverAddress = value;
 		}
 
-		internal ushort RevertMethod()
+		internal ushort GetPort()
 		{
-			return this.number;
+			return this.port;
 		}
 
-		internal void ViewConfiguration(ushort value)
+		internal void SetPort(ushort value)
 		{
-			this.number = value;
+			this.port = value;
 		}
 
-		internal string InitConfiguration()
+		internal string GetClientPath()
 		{
-			return this.filePath;
+			return this.clientPath;
 		}
 
-		internal void PushConfiguration(string value)
+		internal void SetClientPath(string value)
 		{
-			this.filePath = value;
+			this.clientPath = value;
 		}
 
-		internal int ManageConfiguration()
+		internal int GetClientMode()
 		{
-			return this.firstValue;
+			return this.clientMode;
 		}
 
-		internal void CollectConfiguration(int value)
+		internal void SetClientMode(int value)
 		{
-			this.firstValue = value;
+			this.clientMode = value;
 		}
 
-		internal int StartConfiguration()
+		internal int GetSecondValue()
 		{
 			return this.secondValue;
 		}
 
-		internal void LoginConfiguration(int value)
+		internal void SetSecondValue(int value)
 		{
 			this.secondValue = value;
 		}
@@ -68,15 +68,15 @@ namespace Launcher.Annotations
 		{
 			Val val = new Val(256);
 			val.WriteInt32(0);
-			val.WriteString(this.MapMethod());
+			val.WriteString(this.GetServerAddress());
 			val.WriteInt32(1);
-			val.WriteUInt16(this.RevertMethod());
+			val.WriteUInt16(this.GetPort());
 			val.WriteInt32(2);
-			val.WriteString(Path.GetFileName(this.InitConfiguration()));
+			val.WriteString(Path.GetFileName(this.GetClientPath()));
 			val.WriteInt32(3);
-			val.WriteInt32(this.ManageConfiguration());
+			val.WriteInt32(this.GetClientMode());
 			val.WriteInt32(4);
-			val.WriteInt32(this.StartConfiguration());
+			val.WriteInt32(this.GetSecondValue());
 			val.WriteInt32(100);
 			byte[] result = val.ToArray();
 			val.Close();

@@ -24,20 +24,20 @@ namespace Launcher.Attributes
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        internal HelperMethodDeSerializer ViewParameter()
+        internal HelperMethodDeSerializer GetLaunchData()
         {
-            return deserializer;
+            return launchData;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        internal void InvokeParameter(HelperMethodDeSerializer value)
+        internal void SetLaunchData(HelperMethodDeSerializer value)
         {
-            deserializer = value;
+            launchData = value;
         }
 
         private Method()
         {
-            InvokeParameter(null);
+            SetLaunchData(null);
         }
 
         private void Release()
@@ -56,6 +56,6 @@ namespace Launcher.Attributes
 
         private static Method instance;
 
-        private HelperMethodDeSerializer deserializer ;
+        private HelperMethodDeSerializer launchData ;
     }
 }

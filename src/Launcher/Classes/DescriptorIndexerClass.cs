@@ -37,7 +37,7 @@ namespace Launcher.Classes
 			isChecked = false;
 			checkOffset = new Point(0, 0);
 			textColor = Color.White;
-			// A copy rather than base.Font itself, because PushIdentifier disposes the font it
+			// A copy rather than base.Font itself, because SetTextFont disposes the font it
 			// replaces.
 			textFont = new Font(base.Font.FontFamily, base.Font.Size, base.Font.Style);
 			textLocation = new Point(0, 0);
@@ -54,40 +54,40 @@ namespace Launcher.Classes
 			base.ResumeLayout(false);
 		}
 
-		public bool PopReader()
+		public bool IsChecked()
 		{
 			return isChecked;
 		}
 
-		public void WriteReader(bool value)
+		public void SetChecked(bool value)
 		{
 			isChecked = value;
 			invoke_refresh();
 		}
 
-		public int InsertReader()
+		public int GetCheckOffsetX()
 		{
 			return checkOffset.X;
 		}
 
-		public void InstantiateReader(int value)
+		public void SetCheckOffsetX(int value)
 		{
 			checkOffset.X = value;
 			invoke_refresh();
 		}
 
-		public int SelectReader()
+		public int GetCheckOffsetY()
 		{
 			return checkOffset.Y;
 		}
 
-		public void FillReader(int value)
+		public void SetCheckOffsetY(int value)
 		{
 			checkOffset.Y = value;
 			invoke_refresh();
 		}
 
-		public Bitmap ReadReader()
+		public Bitmap GetBoxImage()
 		{
 			return boxImage;
 		}
@@ -96,7 +96,7 @@ namespace Launcher.Classes
 		/// The control owns the bitmap it holds and disposes the previous one here, so a caller
 		/// must not keep using an image once it has been replaced.
 		/// </summary>
-		public void SetReader(Bitmap value)
+		public void SetBoxImage(Bitmap value)
 		{
 			Image image = boxImage;
 			boxImage = value;
@@ -113,12 +113,12 @@ namespace Launcher.Classes
 			invoke_refresh();
 		}
 
-		public Bitmap NewReader()
+		public Bitmap GetCheckImage()
 		{
 			return checkImage;
 		}
 
-		public void CloneReader(Bitmap value)
+		public void SetCheckImage(Bitmap value)
 		{
 			Image image = checkImage;
 			checkImage = value;
@@ -135,12 +135,12 @@ namespace Launcher.Classes
 			invoke_refresh();
 		}
 
-		public Bitmap CalculateReader()
+		public Bitmap GetDisabledCheckImage()
 		{
 			return disabledCheckImage;
 		}
 
-		public void PatchReader(Bitmap value)
+		public void SetDisabledCheckImage(Bitmap value)
 		{
 			Image image = disabledCheckImage;
 			disabledCheckImage = value;
@@ -157,56 +157,56 @@ namespace Launcher.Classes
 			invoke_refresh();
 		}
 
-		public string SortReader()
+		public string GetCaption()
 		{
 			return text;
 		}
 
-		public void GetReader(string value)
+		public void SetCaption(string value)
 		{
 			text = value;
 			invoke_refresh();
 		}
 
-		public int CallReader()
+		public int GetTextX()
 		{
 			return textLocation.X;
 		}
 
-		public void ReflectReader(int value)
+		public void SetTextX(int value)
 		{
 			textLocation.X = value;
 			invoke_refresh();
 		}
 
-		public int MapReader()
+		public int GetTextY()
 		{
 			return textLocation.Y;
 		}
 
-		public void CountReader(int value)
+		public void SetTextY(int value)
 		{
 			textLocation.Y = value;
 			invoke_refresh();
 		}
 
-		public Color RevertReader()
+		public Color GetTextColor()
 		{
 			return textColor;
 		}
 
-		public void ViewIdentifier(Color value)
+		public void SetTextColor(Color value)
 		{
 			textColor = value;
 			invoke_refresh();
 		}
 
-		public Font InitIdentifier()
+		public Font GetTextFont()
 		{
 			return textFont;
 		}
 
-		public void PushIdentifier(Font value)
+		public void SetTextFont(Font value)
 		{
 			// A font given here is disposed when another one replaces it, the same ownership rule
 			// as the bitmaps.
@@ -230,7 +230,7 @@ namespace Launcher.Classes
 			// Only the left button toggles, and only while IsUIEnabled() is true.
 			if (e.Button == MouseButtons.Left && IsUIEnabled())
 			{
-				WriteReader(!isChecked);
+				SetChecked(!isChecked);
 			}
 		}
 

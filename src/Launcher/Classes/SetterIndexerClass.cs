@@ -55,78 +55,78 @@ namespace Launcher.Classes
 			ResumeLayout(false);
 		}
 
-		public int AwakeConfig()
+		public int GetTextOffsetX()
 		{
 			return textOffset.X;
 		}
 
-		public void DisableConfig(int value)
+		public void SetTextOffsetX(int value)
 		{
 			textOffset.X = value;
 			invoke_refresh();
 		}
 
-		public int CalcConfig()
+		public int GetTextOffsetY()
 		{
 			return textOffset.Y;
 		}
 
-		public void CreateConfig(int value)
+		public void SetTextOffsetY(int value)
 		{
 			textOffset.Y = value;
 			invoke_refresh();
 		}
 
-		public string ResolveConfig()
+		public string GetCaption()
 		{
 			return caption;
 		}
 
-		public void EnableConfig(string value)
+		public void SetCaption(string value)
 		{
 			caption = value;
 			invoke_refresh();
 		}
 
-		public Color RateConfig()
+		public Color GetNormalColor()
 		{
 			return normalColor;
 		}
 
-		public void DestroyConfig(Color value)
+		public void SetNormalColor(Color value)
 		{
 			normalColor = value;
 			invoke_refresh();
 		}
 
-		public Color ChangeConfig()
+		public Color GetHoverColor()
 		{
 			return hoverColor;
 		}
 
-		public void VerifyConfig(Color value)
+		public void SetHoverColor(Color value)
 		{
 			hoverColor = value;
 			invoke_refresh();
 		}
 
-		public Color CancelConfig()
+		public Color GetDisabledColor()
 		{
 			return disabledColor;
 		}
 
-		public void UpdateConfig(Color value)
+		public void SetDisabledColor(Color value)
 		{
 			disabledColor = value;
 			invoke_refresh();
 		}
 
-		public Font CustomizeConfig()
+		public Font GetNormalFont()
 		{
 			return normalFont;
 		}
 
-		public void PrintConfig(Font value)
+		public void SetNormalFont(Font value)
 		{
 			// The previous font is disposed, so the caller hands over ownership. Passing the
 			// current font again disposes the font that is then kept.
@@ -139,12 +139,12 @@ namespace Launcher.Classes
 			invoke_refresh();
 		}
 
-		public Font SearchConfig()
+		public Font GetHoverFont()
 		{
 			return hoverFont;
 		}
 
-		public void RemoveConfig(Font value)
+		public void SetHoverFont(Font value)
 		{
 			var font = hoverFont;
 			hoverFont = value;

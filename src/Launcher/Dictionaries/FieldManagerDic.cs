@@ -30,56 +30,56 @@ namespace Launcher.Dictionaries
             base.MouseLeave += (sender, e) => SetHovered(false);
         }
 
-        public Bitmap ChangeReader()
+        public Bitmap GetNormalImage()
         {
             return normalImage;
         }
 
-        public void VerifyReader(Bitmap value)
+        public void SetNormalImage(Bitmap value)
         {
             normalImage = value;
             invoke_refresh();
         }
 
-        public Bitmap CancelReader()
+        public Bitmap GetHoverImage()
         {
             return hoverImage;
         }
 
-        public void UpdateReader(Bitmap value)
+        public void SetHoverImage(Bitmap value)
         {
             hoverImage = value;
             invoke_refresh();
         }
 
-        public Bitmap CustomizeReader()
+        public Bitmap GetDisabledImage()
         {
             return disabledImage;
         }
 
-        public void PrintReader(Bitmap value)
+        public void SetDisabledImage(Bitmap value)
         {
             disabledImage = value;
             invoke_refresh();
         }
 
-        public int SearchReader()
+        public int GetImageOffsetX()
         {
             return imageOffset.X;
         }
 
-        public void RemoveReader(int value)
+        public void SetImageOffsetX(int value)
         {
             imageOffset.X = value;
             invoke_refresh();
         }
 
-        public int InterruptReader()
+        public int GetImageOffsetY()
         {
             return imageOffset.Y;
         }
 
-        public void DeleteReader(int value)
+        public void SetImageOffsetY(int value)
         {
             imageOffset.Y = value;
             invoke_refresh();

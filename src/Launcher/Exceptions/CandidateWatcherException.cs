@@ -100,7 +100,7 @@ namespace Launcher.Exceptions
 				}
 				if (!EnsureRemoteFile())
 				{
-					Method.GetInstance().InvokeParameter(null);
+					Method.GetInstance().SetLaunchData(null);
 					ReportError(ContextConsumer.smethod_0(31245));
 				}
 				else
@@ -113,7 +113,7 @@ namespace Launcher.Exceptions
 					// serverIndex must be a valid index into CountParameter. An out-of-range value
 					// throws and ends in the catch below.
 					FactoryMethodDeSerializer factoryMethodDeSerializer = settings.CountParameter[serverIndex];
-					IndexerReponseCandidate indexerReponseCandidate = new IndexerReponseCandidate(Method.GetInstance().ViewParameter().VerifyParameter.GetLocalPath());
+					IndexerReponseCandidate indexerReponseCandidate = new IndexerReponseCandidate(Method.GetInstance().GetLaunchData().VerifyParameter.GetLocalPath());
 					new SystemConfigFilter(settings.GetParameter.GetLocalPath(), indexerReponseCandidate, BuildLaunchData(factoryMethodDeSerializer), launchArguments).Start();
 					SetStatus(ContextConsumer.smethod_0(31557));
 					Thread.Sleep(2000);
@@ -138,7 +138,7 @@ namespace Launcher.Exceptions
 
 		private bool EnsureRemoteFile()
 		{
-			HelperMethodDeSerializer helperMethodDeSerializer = Method.GetInstance().ViewParameter();
+			HelperMethodDeSerializer helperMethodDeSerializer = Method.GetInstance().GetLaunchData();
 			FileInfo fileInfo = new FileInfo(helperMethodDeSerializer.RemoveParameter.GetLocalPath());
 			// The file counts as present only when its length equals InstantiateParameter, so a
 			// partial or stale file is fetched again.
@@ -147,7 +147,7 @@ namespace Launcher.Exceptions
 				return true;
 			}
 			MerchantReaderList merchantReaderList = new MerchantReaderList();
-			merchantReaderList.DestroyMethod(ReportProgress);
+			merchantReaderList.SetProgressHandler(ReportProgress);
 			// Success means Download returned a positive count.
 			return merchantReaderList.Download(helperMethodDeSerializer.RemoveParameter, true, null, true, string.Empty) > 0;
 		}
@@ -157,7 +157,7 @@ namespace Launcher.Exceptions
 			SetStatus(ContextConsumer.smethod_0(31706));
 			SetProgress(0, 0);
 			MerchantReaderList merchantReaderList = new MerchantReaderList();
-			merchantReaderList.DestroyMethod(ReportProgress);
+			merchantReaderList.SetProgressHandler(ReportProgress);
 			int num = merchantReaderList.Download(settings.GetParameter, true, null, true, string.Empty);
 			SetStatus(ContextConsumer.smethod_0(31633));
 			// Both a positive count and the main file on disk are required. A download that
@@ -168,12 +168,12 @@ namespace Launcher.Exceptions
 		private byte[] BuildLaunchData(FactoryMethodDeSerializer server)
 		{
 			WorkerReponseAnnotation workerReponseAnnotation = new WorkerReponseAnnotation();
-			workerReponseAnnotation.CountMethod(server.ValidateMethod);
+			workerReponseAnnotation.SetServerAddress(server.ValidateMethod);
 			// Convert.ToUInt16 throws for values outside 0 to 65535, and Run catches that.
-			workerReponseAnnotation.ViewConfiguration(Convert.ToUInt16(server.VisitMethod));
-			workerReponseAnnotation.PushConfiguration(settings.GetParameter.GetLocalPath());
-			workerReponseAnnotation.CollectConfiguration(settings.GetParameter.GetModeValue());
-			workerReponseAnnotation.LoginConfiguration(ObserverConsumer.int_0);
+			workerReponseAnnotation.SetPort(Convert.ToUInt16(server.VisitMethod));
+			workerReponseAnnotation.SetClientPath(settings.GetParameter.GetLocalPath());
+			workerReponseAnnotation.SetClientMode(settings.GetParameter.GetModeValue());
+			workerReponseAnnotation.SetSecondValue(ObserverConsumer.int_0);
 			return Interpreter.Pack(workerReponseAnnotation);
 		}
 

@@ -26,7 +26,7 @@ internal class InvocationWatcherExporter : Queue
 	/// </summary>
 	internal void Start()
 	{
-		AddMethod(value: true);
+		SetRunning(value: true);
 		progressChanged(0, 0);
 		loadingWatcher.Start();
 		ThreadPool.QueueUserWorkItem(TrackProgress, null);
@@ -63,7 +63,7 @@ internal class InvocationWatcherExporter : Queue
 			AttributeInstanceTemplate.RECT outerBounds;
 			int lastFirst = -1;
 			int lastSecond = -1;
-			while (loadingWatcher.RegisterMethod())
+			while (loadingWatcher.IsRunning())
 			{
 				intPtr = FindTargetWindow();
 				if (intPtr == IntPtr.Zero)
@@ -91,7 +91,7 @@ internal class InvocationWatcherExporter : Queue
 		finally
 		{
 			// Also runs on early exits, so the callback always ends with (100, 100).
-			AddMethod(value: false);
+			SetRunning(value: false);
 			progressChanged(100, 100);
 		}
 	}

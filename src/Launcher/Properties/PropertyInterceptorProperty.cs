@@ -60,7 +60,7 @@ namespace Launcher.Properties
             {
                 // This runs whether the steps succeeded, stopped early or threw. Its own
                 // exceptions are ignored so they cannot escape RunSteps.
-                var elController = Method.GetInstance().ViewParameter();
+                var elController = Method.GetInstance().GetLaunchData();
                 if (elController != null && elController.VerifyParameter != null)
                 {
                     try

@@ -54,7 +54,7 @@ namespace Launcher.Templates
             this.itemBackColor = Color.FromArgb(32, 35, 44);
             this.itemForeColor = Color.FromArgb(134, 152, 172);
             this.selectedForeColor = Color.FromArgb(77, 163, 207);
-            // The item font is a separate copy of the control font, so SortSingleton can dispose
+            // The item font is a separate copy of the control font, so SetItemFont can dispose
             // it without touching this.Font.
             this.itemFont = new Font(Font.FontFamily, Font.Size, Font.Style);
             this.Cursor = Cursors.Hand;
@@ -73,32 +73,32 @@ namespace Launcher.Templates
             this.ResumeLayout(false);
         }
 
-        public int ExcludeSingleton()
+        public int GetBorderWidth()
         {
             return this.borderWidth;
         }
 
-        public void RateSingleton(int value)
+        public void SetBorderWidth(int value)
         {
             this.borderWidth = value;
         }
 
-        public Color QuerySingleton()
+        public Color GetBorderColor()
         {
             return this.borderColor;
         }
 
-        public void ChangeSingleton(Color value)
+        public void SetBorderColor(Color value)
         {
             this.borderColor = value;
         }
 
-        public Bitmap ConcatSingleton()
+        public Bitmap GetArrowFrames()
         {
             return this.arrowFrames;
         }
 
-        public void CancelSingleton(Bitmap value)
+        public void SetArrowFrames(Bitmap value)
         {
             // The old bitmap is disposed after the swap, so callers must not keep using a bitmap
             // they passed in earlier. Errors from Dispose are ignored.
@@ -115,12 +115,12 @@ namespace Launcher.Templates
             this.invoke_refresh();
         }
 
-        public Bitmap FlushSingleton()
+        public Bitmap GetDisabledImage()
         {
             return this.disabledImage;
         }
 
-        public void CustomizeSingleton(Bitmap value)
+        public void SetDisabledImage(Bitmap value)
         {
             Bitmap previous = this.disabledImage;
             this.disabledImage = value;
@@ -135,95 +135,95 @@ namespace Launcher.Templates
             this.invoke_refresh();
         }
 
-        public int RunSingleton()
+        public int GetImageX()
         {
             return this.imageLocation.X;
         }
 
-        public void SearchSingleton(int value)
+        public void SetImageX(int value)
         {
             this.imageLocation.X = value;
             this.invoke_refresh();
         }
 
-        public int CompareSingleton()
+        public int GetImageY()
         {
             return this.imageLocation.Y;
         }
 
-        public void InterruptSingleton(int value)
+        public void SetImageY(int value)
         {
             this.imageLocation.Y = value;
             this.invoke_refresh();
         }
 
-        public int StopSingleton()
+        public int GetAnimationInterval()
         {
             return this.animationInterval;
         }
 
-        public void PopSingleton(int value)
+        public void SetAnimationInterval(int value)
         {
             // Values below 10 ms are raised to 10.
             this.animationInterval = Math.Max(value, 10);
         }
 
-        public int IncludeSingleton()
+        public int GetFrameWidth()
         {
             return this.frameWidth;
         }
 
-        public void InsertSingleton(int value)
+        public void SetFrameWidth(int value)
         {
             this.frameWidth = value;
         }
 
-        public int ListSingleton()
+        public int GetItemHeight()
         {
             return this.itemHeight;
         }
 
-        public void SelectSingleton(int value)
+        public void SetItemHeight(int value)
         {
             this.itemHeight = value;
         }
 
-        public Color FindSingleton()
+        public Color GetItemBackColor()
         {
             return this.itemBackColor;
         }
 
-        public void ReadSingleton(Color value)
+        public void SetItemBackColor(Color value)
         {
             this.itemBackColor = value;
         }
 
-        public Color SetupSingleton()
+        public Color GetItemForeColor()
         {
             return this.itemForeColor;
         }
 
-        public void NewSingleton(Color value)
+        public void SetItemForeColor(Color value)
         {
             this.itemForeColor = value;
         }
 
-        public Color PostSingleton()
+        public Color GetSelectedForeColor()
         {
             return this.selectedForeColor;
         }
 
-        public void CalculateSingleton(Color value)
+        public void SetSelectedForeColor(Color value)
         {
             this.selectedForeColor = value;
         }
 
-        public Font RestartSingleton()
+        public Font GetItemFont()
         {
             return this.itemFont;
         }
 
-        public void SortSingleton(Font value)
+        public void SetItemFont(Font value)
         {
             // The previous font is disposed and nothing is repainted; the new font applies the
             // next time it is read.
@@ -234,12 +234,12 @@ namespace Launcher.Templates
             previous.Dispose();
         }
 
-        public int ValidateSingleton()
+        public int GetDropDownInterval()
         {
             return this.dropDownInterval;
         }
 
-        public void CallSingleton(int value)
+        public void SetDropDownInterval(int value)
         {
             this.dropDownInterval = value;
         }

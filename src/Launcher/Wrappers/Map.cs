@@ -270,9 +270,9 @@ internal class Map
 	protected static void DeletePidFile()
 	{
 		// Calls DeleteLocalFile only when every link in the chain is non-null.
-		if (!(Method.GetInstance().ViewParameter()?.VerifyParameter == null))
+		if (!(Method.GetInstance().GetLaunchData()?.VerifyParameter == null))
 		{
-			Method.GetInstance().ViewParameter().VerifyParameter.DeleteLocalFile();
+			Method.GetInstance().GetLaunchData().VerifyParameter.DeleteLocalFile();
 		}
 	}
 

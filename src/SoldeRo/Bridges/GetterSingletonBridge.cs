@@ -41,7 +41,7 @@ namespace SoldeRo.Bridges
 
 		private PreviewKeyDownEventHandler previewKeyDownHandler;
 
-		internal event KeyEventHandler AssetConfig
+		internal event KeyEventHandler TextBoxKeyDown
 		{
 			add
 			{
@@ -69,7 +69,7 @@ namespace SoldeRo.Bridges
 			}
 		}
 
-		internal event PreviewKeyDownEventHandler PrepareConfig
+		internal event PreviewKeyDownEventHandler TextBoxPreviewKeyDown
 		{
 			add
 			{
@@ -207,7 +207,7 @@ namespace SoldeRo.Bridges
 			if (form != null)
 			{
 				isHooked = true;
-				form.GetBroadcaster().TestReader += RefreshHover;
+				form.GetBroadcaster().MouseMoved += RefreshHover;
 			}
 		}
 
@@ -216,7 +216,7 @@ namespace SoldeRo.Bridges
 			if (form != null)
 			{
 				isHooked = true;
-				form.GetBroadcaster().TestReader += RefreshHover;
+				form.GetBroadcaster().MouseMoved += RefreshHover;
 			}
 		}
 
@@ -230,52 +230,52 @@ namespace SoldeRo.Bridges
 			}
 		}
 
-		public int InstantiateIdentifier()
+		public int GetLeftPanelWidth()
 		{
 			return leftPanel.Width;
 		}
 
-		public void ListIdentifier(int value)
+		public void SetLeftPanelWidth(int value)
 		{
 			leftPanel.Width = value;
 		}
 
-		public int FillIdentifier()
+		public int GetTopPanelHeight()
 		{
 			return topPanel.Height;
 		}
 
-		public void FindIdentifier(int value)
+		public void SetTopPanelHeight(int value)
 		{
 			topPanel.Height = value;
 		}
 
-		public int SetIdentifier()
+		public int GetRightPanelWidth()
 		{
 			return rightPanel.Width;
 		}
 
-		public void SetupIdentifier(int value)
+		public void SetRightPanelWidth(int value)
 		{
 			rightPanel.Width = value;
 		}
 
-		public int CloneIdentifier()
+		public int GetBottomPanelHeight()
 		{
 			return bottomPanel.Height;
 		}
 
-		public void PostIdentifier(int value)
+		public void SetBottomPanelHeight(int value)
 		{
 			bottomPanel.Height = value;
 		}
 
-		public string PatchIdentifier()
+		public string GetInputText()
 		{
 			return textBox.Text;
 		}
 
-		public void RestartIdentifier(string value)
+		public void SetInputText(string value)
 		{
 			textBox.Text = value;
 			// Empty text falls back to the placeholder rule, which may hide the text box again.
@@ -289,52 +289,52 @@ namespace SoldeRo.Bridges
 			}
 		}
 
-		public Font GetIdentifier()
+		public Font GetInputFont()
 		{
 			return textBox.Font;
 		}
 
-		public void ValidateIdentifier(Font value)
+		public void SetInputFont(Font value)
 		{
 			textBox.Font = value;
 		}
 
-		public Color ReflectIdentifier()
+		public Color GetInputForeColor()
 		{
 			return textBox.ForeColor;
 		}
 
-		public void VisitIdentifier(Color value)
+		public void SetInputForeColor(Color value)
 		{
 			textBox.ForeColor = value;
 		}
 
-		public Color CountIdentifier()
+		public Color GetNormalColor()
 		{
 			return normalColor;
 		}
 
-		public void ConnectIdentifier(Color value)
+		public void SetNormalColor(Color value)
 		{
 			normalColor = value;
 		}
 
-		public Color ViewConfig()
+		public Color GetHoverColor()
 		{
 			return hoverColor;
 		}
 
-		public void InvokeConfig(Color value)
+		public void SetHoverColor(Color value)
 		{
 			hoverColor = value;
 		}
 
-		public Bitmap PushConfig()
+		public Bitmap GetHoverImage()
 		{
 			return hoverImage;
 		}
 
-		public void CheckConfig(Bitmap value)
+		public void SetHoverImage(Bitmap value)
 		{
 			// The previous bitmap is disposed, so the caller hands over ownership. Passing the
 			// current bitmap again keeps it.
@@ -353,22 +353,22 @@ namespace SoldeRo.Bridges
 			invoke_refresh();
 		}
 
-		public bool CollectConfig()
+		public bool GetUsePasswordChar()
 		{
 			return textBox.UseSystemPasswordChar;
 		}
 
-		public void ResetConfig(bool value)
+		public void SetUsePasswordChar(bool value)
 		{
 			textBox.UseSystemPasswordChar = value;
 		}
 
-		public string LoginConfig()
+		public string GetPlaceholder()
 		{
 			return placeholder;
 		}
 
-		public void TestConfig(string value)
+		public void SetPlaceholder(string value)
 		{
 			placeholder = value;
 			invoke_refresh();
@@ -384,7 +384,7 @@ namespace SoldeRo.Bridges
 			}
 			else if ((IsUIEnabled() ? true : false))
 			{
-				var color = (isHovered ? ViewConfig() : CountIdentifier());
+				var color = (isHovered ? GetHoverColor() : GetNormalColor());
 				BackColor = color;
 				// The text box takes the same colour so it blends into the surrounding padding.
 				textBox.BackColor = color;
@@ -455,7 +455,7 @@ namespace SoldeRo.Bridges
 					format.LineAlignment = StringAlignment.Center;
 					// The text lines up with the text box. With 15-pixel left and top panels it is
 					// drawn at (16, 16), the text box location.
-					e.Graphics.DrawString(placeholder, textBox.Font, brush, InstantiateIdentifier() + 1, FillIdentifier() + 1);
+					e.Graphics.DrawString(placeholder, textBox.Font, brush, GetLeftPanelWidth() + 1, GetTopPanelHeight() + 1);
 					format.Dispose();
 				}
 				finally

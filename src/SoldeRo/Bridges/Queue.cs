@@ -18,52 +18,52 @@ internal abstract class Queue
 
 	private int attemptCount;
 
-	internal bool RegisterMethod()
+	internal bool IsRunning()
 	{
 		return isRunning;
 	}
 
-	internal void AddMethod(bool value)
+	internal void SetRunning(bool value)
 	{
 		isRunning = value;
 	}
 
-	internal bool OrderMethod()
+	internal bool IsCompleted()
 	{
 		return isCompleted;
 	}
 
-	internal void AssetMethod(bool value)
+	internal void SetCompleted(bool value)
 	{
 		isCompleted = value;
 	}
 
-	internal string LogoutMethod()
+	internal string GetErrorMessage()
 	{
 		return errorMessage;
 	}
 
-	internal void DefineMethod(string value)
+	internal void SetErrorMessage(string value)
 	{
 		errorMessage = value;
 	}
 
-	internal int AwakeMethod()
+	internal int GetAttemptCount()
 	{
 		return attemptCount;
 	}
 
-	internal void DisableMethod(int value)
+	internal void SetAttemptCount(int value)
 	{
 		attemptCount = value;
 	}
 
 	internal Queue()
 	{
-		AddMethod(value: false);
-		AssetMethod(value: false);
-		DefineMethod(string.Empty);
-		DisableMethod(0);
+		SetRunning(value: false);
+		SetCompleted(value: false);
+		SetErrorMessage(string.Empty);
+		SetAttemptCount(0);
 	}
 
 	/// <summary>
@@ -72,13 +72,13 @@ internal abstract class Queue
 	/// </summary>
 	protected IntPtr FindTargetWindow()
 	{
-		DisableMethod(AwakeMethod() + 1);
+		SetAttemptCount(GetAttemptCount() + 1);
 		IntPtr intPtr;
 		if ((intPtr = AttributeInstanceTemplate.FindWindow(null, ContextConsumer.smethod_0(32328))) != IntPtr.Zero)
 		{
 			return intPtr;
 		}
-		DefineMethod(string.Format(ContextConsumer.smethod_0(32347), AwakeMethod()));
+		SetErrorMessage(string.Format(ContextConsumer.smethod_0(32347), GetAttemptCount()));
 		return IntPtr.Zero;
 	}
 

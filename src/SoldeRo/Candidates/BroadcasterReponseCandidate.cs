@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace SoldeRo.Candidates
 {
     /// <summary>
-    /// Observes window messages for the whole application and raises TestReader on each
+    /// Observes window messages for the whole application and raises MouseMoved on each
     /// WM_MOUSEMOVE (0x200).
     /// </summary>
     internal class BroadcasterReponseCandidate : IMessageFilter
@@ -21,7 +21,7 @@ namespace SoldeRo.Candidates
         /// Lock-free add and remove. If another thread replaced the delegate between the read and
         /// CompareExchange, the loop retries with the newer value.
         /// </summary>
-        internal event Action TestReader
+        internal event Action MouseMoved
         {
             add
             {

@@ -40,7 +40,7 @@ namespace SoldeRo.Candidates
         {
             InitializeComponent();
             servers = new List<KeyValuePair<TestReponseAnnotation, int>>();
-            foreach (TestReponseAnnotation settings in Method.GetInstance().ViewParameter().PrintParameter)
+            foreach (TestReponseAnnotation settings in Method.GetInstance().GetLaunchData().PrintParameter)
             {
                 for (int i = 0; i < settings.CountParameter.Count; i++)
                 {
@@ -51,8 +51,8 @@ namespace SoldeRo.Candidates
             statusLabel.ForeColor = ObserverConsumer.messageTextColor;
             notice = new IssuerIdentifierResolver(this, new Rectangle(0, 50, 650, 60));
             startButton.InsertIdentifier += StartButton_Click;
-            titleBar.StartSingleton += TitleBar_CloseClick;
-            titleBar.AddSingleton += TitleBar_MinimizeClick;
+            titleBar.FirstButtonClick += TitleBar_CloseClick;
+            titleBar.SecondButtonClick += TitleBar_MinimizeClick;
         }
 
         private void InitializeComponent()
@@ -67,26 +67,26 @@ namespace SoldeRo.Candidates
             statusLabel = new Label();
             SuspendLayout();
             titleBar.BackColor = Color.Transparent;
-            titleBar.DeleteConfig((Bitmap)componentResourceManager.GetObject("titleBar.Background"));
-            titleBar.ReflectConfig((Bitmap)componentResourceManager.GetObject("titleBar.Close"));
-            titleBar.CountConfig((Bitmap)componentResourceManager.GetObject("titleBar.CloseHover"));
-            titleBar.ViewSingleton((Bitmap)componentResourceManager.GetObject("titleBar.Minimize"));
-            titleBar.PushSingleton((Bitmap)componentResourceManager.GetObject("titleBar.MinimizeHover"));
+            titleBar.SetTitleImage((Bitmap)componentResourceManager.GetObject("titleBar.Background"));
+            titleBar.SetFirstButtonImage((Bitmap)componentResourceManager.GetObject("titleBar.Close"));
+            titleBar.SetFirstButtonHoverImage((Bitmap)componentResourceManager.GetObject("titleBar.CloseHover"));
+            titleBar.SetSecondButtonImage((Bitmap)componentResourceManager.GetObject("titleBar.Minimize"));
+            titleBar.SetSecondButtonHoverImage((Bitmap)componentResourceManager.GetObject("titleBar.MinimizeHover"));
             titleBar.Dock = DockStyle.Top;
             titleBar.Name = "titleBar";
             titleBar.Size = new Size(650, 50);
-            serverBox.CancelSingleton((Bitmap)componentResourceManager.GetObject("serverBox.Arrow"));
+            serverBox.SetArrowFrames((Bitmap)componentResourceManager.GetObject("serverBox.Arrow"));
             serverBox.Location = new Point(30, 80);
             serverBox.Name = "serverBox";
             serverBox.Size = new Size(300, 30);
             argumentsBox.Location = new Point(30, 130);
             argumentsBox.Name = "argumentsBox";
             argumentsBox.Size = new Size(300, 30);
-            prepareBox.SetReader((Bitmap)componentResourceManager.GetObject("prepareBox.Box"));
-            prepareBox.CloneReader((Bitmap)componentResourceManager.GetObject("prepareBox.Check"));
+            prepareBox.SetBoxImage((Bitmap)componentResourceManager.GetObject("prepareBox.Box"));
+            prepareBox.SetCheckImage((Bitmap)componentResourceManager.GetObject("prepareBox.Check"));
             prepareBox.Location = new Point(30, 180);
             prepareBox.Name = "prepareBox";
-            startButton.VerifyReader((Bitmap)componentResourceManager.GetObject("startButton.Back"));
+            startButton.SetNormalImage((Bitmap)componentResourceManager.GetObject("startButton.Back"));
             startButton.VerifyIdentifier((Bitmap)componentResourceManager.GetObject("startButton.Button"));
             startButton.UpdateIdentifier((Bitmap)componentResourceManager.GetObject("startButton.ButtonHover"));
             startButton.Location = new Point(30, 220);
@@ -122,7 +122,7 @@ namespace SoldeRo.Candidates
                 return;
             }
             KeyValuePair<TestReponseAnnotation, int> server = servers[index];
-            if (!CandidateWatcherException.Create(this, server.Key, argumentsBox.PatchIdentifier(), prepareBox.PopReader(), server.Value).Launch())
+            if (!CandidateWatcherException.Create(this, server.Key, argumentsBox.GetInputText(), prepareBox.IsChecked(), server.Value).Launch())
             {
                 notice.TryShow(statusLabel.Text, 3);
             }

@@ -38,7 +38,7 @@ namespace SoldeRo.Candidates
 
         internal override bool ShouldContinue()
         {
-            HelperMethodDeSerializer data = Method.GetInstance().ViewParameter();
+            HelperMethodDeSerializer data = Method.GetInstance().GetLaunchData();
             return data != null && data.IsValid();
         }
 
@@ -58,7 +58,7 @@ namespace SoldeRo.Candidates
                         HelperMethodDeSerializer data = JsonConvert.DeserializeObject<HelperMethodDeSerializer>(webClient.DownloadString(url));
                         if (data != null && data.IsValid())
                         {
-                            Method.GetInstance().InvokeParameter(data);
+                            Method.GetInstance().SetLaunchData(data);
                             return;
                         }
                     }

@@ -10,7 +10,7 @@ namespace SoldeRo.Common
 {
     /// <summary>
     /// Base of the skinned forms: a borderless window that reports mouse moves through its
-    /// BroadcasterReponseCandidate, lets overlays paint through QueryReader and runs work off the
+    /// BroadcasterReponseCandidate, lets overlays paint through AfterPaint and runs work off the
     /// UI thread.
     /// </summary>
     internal class Mapper : Form
@@ -21,7 +21,7 @@ namespace SoldeRo.Common
 
         private Thread worker;
 
-        internal event Action<PaintEventArgs> QueryReader;
+        internal event Action<PaintEventArgs> AfterPaint;
 
         internal Mapper()
         {
@@ -105,7 +105,7 @@ namespace SoldeRo.Common
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            QueryReader?.Invoke(e);
+            AfterPaint?.Invoke(e);
         }
     }
 }

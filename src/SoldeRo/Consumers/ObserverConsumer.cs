@@ -74,12 +74,12 @@ namespace SoldeRo.Consumers
             bool_0 = false;
             string_0 = "샘플월드";
             instanceName = ContextConsumer.smethod_0(24637);
-            appIcon = Resources.AddParameter();
+            appIcon = Resources.AppIcon();
             disabledTextColor = System.Drawing.Color.FromArgb(32 + 68, 56 + 46, 116);
             int_1 = 3 - 3 + 2 - 2 + 2;
             messageTextColor = System.Drawing.Color.FromArgb(196 + 19, 64 + 112, 197 - 32);
             string_2 = "REPLACE_WITH_SECRET_KEY";
-            dataBaseUrl = string.IsNullOrEmpty(Settings.Settings_0.DataBaseUrl) ? "https://files.example/data/" : Settings.Settings_0.DataBaseUrl;
+            dataBaseUrl = string.IsNullOrEmpty(Settings.Default.DataBaseUrl) ? "https://files.example/data/" : Settings.Default.DataBaseUrl;
             dataFileId = "222771067942";
             dataUrls = new List<string>()
             {

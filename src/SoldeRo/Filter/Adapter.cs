@@ -14,18 +14,18 @@ internal class Adapter : Queue
 	}
 
 	/// <summary>
-	/// Sets the running flag before queuing the work, so a caller polling RegisterMethod sees it at
+	/// Sets the running flag before queuing the work, so a caller polling IsRunning sees it at
 	/// once. Only the finally in WaitForLoadingWindow clears it.
 	/// </summary>
 	internal void Start()
 	{
-		AddMethod(value: true);
+		SetRunning(value: true);
 		ThreadPool.QueueUserWorkItem(WaitForLoadingWindow, null);
 	}
 
 	private void WaitForLoadingWindow(object state)
 	{
-		AssetMethod(value: false);
+		SetCompleted(value: false);
 		AttributeInstanceTemplate.BlockInput(true);
 		try
 		{
@@ -54,8 +54,8 @@ internal class Adapter : Queue
 					{
 						// On a match this sets completed, clears the error text and sends WM_CLOSE
 						// to the window before returning.
-						AssetMethod(value: true);
-						DefineMethod(string.Empty);
+						SetCompleted(value: true);
+						SetErrorMessage(string.Empty);
 						AttributeInstanceTemplate.SendMessage(intPtr, AttributeInstanceTemplate.WindowMessage.WM_CLOSE, 0, 0);
 						return;
 					}
@@ -65,7 +65,7 @@ internal class Adapter : Queue
 		}
 		finally
 		{
-			AddMethod(value: false);
+			SetRunning(value: false);
 			AttributeInstanceTemplate.BlockInput(false);
 		}
 	}

@@ -53,8 +53,8 @@ namespace SoldeRo.Filter
             // OK and the title-bar close share one handler. Neither sets DialogResult, so closing
             // reports Cancel, and both static helpers ignore it.
             okButton.MouseClick += TitleBar_CloseClick;
-            titleBar.StartSingleton += TitleBar_CloseClick;
-            titleBar.AddSingleton += TitleBar_MinimizeClick;
+            titleBar.FirstButtonClick += TitleBar_CloseClick;
+            titleBar.SecondButtonClick += TitleBar_MinimizeClick;
         }
 
         private void InitializeComponent()
@@ -70,21 +70,21 @@ namespace SoldeRo.Filter
             // titleBar
             // 
             titleBar.BackColor = System.Drawing.Color.Transparent;
-            titleBar.WriteConfig(((System.Drawing.Bitmap)(componentResourceManager.GetObject(ContextConsumer.smethod_0(27204)))));
-            titleBar.ReflectConfig(((System.Drawing.Bitmap)(componentResourceManager.GetObject(ContextConsumer.smethod_0(27216)))));
-            titleBar.CountConfig(((System.Drawing.Bitmap)(componentResourceManager.GetObject(ContextConsumer.smethod_0(26074)))));
-            titleBar.SetConfig(348);
-            titleBar.CloneConfig(16);
+            titleBar.SetBackgroundImage(((System.Drawing.Bitmap)(componentResourceManager.GetObject(ContextConsumer.smethod_0(27204)))));
+            titleBar.SetFirstButtonImage(((System.Drawing.Bitmap)(componentResourceManager.GetObject(ContextConsumer.smethod_0(27216)))));
+            titleBar.SetFirstButtonHoverImage(((System.Drawing.Bitmap)(componentResourceManager.GetObject(ContextConsumer.smethod_0(26074)))));
+            titleBar.SetFirstButtonX(348);
+            titleBar.SetFirstButtonY(16);
             titleBar.Dock = System.Windows.Forms.DockStyle.Top;
             titleBar.Font = new System.Drawing.Font(ContextConsumer.smethod_0(26044), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(129));
-            titleBar.DeleteConfig(((System.Drawing.Bitmap)(componentResourceManager.GetObject(ContextConsumer.smethod_0(26034)))));
-            titleBar.InstantiateConfig(16);
-            titleBar.FillConfig(16);
+            titleBar.SetTitleImage(((System.Drawing.Bitmap)(componentResourceManager.GetObject(ContextConsumer.smethod_0(26034)))));
+            titleBar.SetTitleX(16);
+            titleBar.SetTitleY(16);
             titleBar.Location = new System.Drawing.Point(0, 0);
-            titleBar.ViewSingleton(((System.Drawing.Bitmap)(componentResourceManager.GetObject(ContextConsumer.smethod_0(26014)))));
-            titleBar.PushSingleton(((System.Drawing.Bitmap)(componentResourceManager.GetObject(ContextConsumer.smethod_0(27239)))));
-            titleBar.PatchConfig(326);
-            titleBar.GetConfig(16);
+            titleBar.SetSecondButtonImage(((System.Drawing.Bitmap)(componentResourceManager.GetObject(ContextConsumer.smethod_0(26014)))));
+            titleBar.SetSecondButtonHoverImage(((System.Drawing.Bitmap)(componentResourceManager.GetObject(ContextConsumer.smethod_0(27239)))));
+            titleBar.SetSecondButtonX(326);
+            titleBar.SetSecondButtonY(16);
             titleBar.Name = ContextConsumer.smethod_0(27139);
             titleBar.Size = new System.Drawing.Size(380, 49);
             titleBar.TabIndex = 1;
@@ -102,13 +102,13 @@ namespace SoldeRo.Filter
             // okButton
             // 
             okButton.BackColor = System.Drawing.Color.Transparent;
-            okButton.VerifyReader(((System.Drawing.Bitmap)(componentResourceManager.GetObject(ContextConsumer.smethod_0(27184)))));
+            okButton.SetNormalImage(((System.Drawing.Bitmap)(componentResourceManager.GetObject(ContextConsumer.smethod_0(27184)))));
             okButton.Cursor = System.Windows.Forms.Cursors.Hand;
-            okButton.PrintReader(null);
+            okButton.SetDisabledImage(null);
             okButton.Font = new System.Drawing.Font(ContextConsumer.smethod_0(26044), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(129));
-            okButton.UpdateReader(((System.Drawing.Bitmap)(componentResourceManager.GetObject(ContextConsumer.smethod_0(27363)))));
-            okButton.RemoveReader(0);
-            okButton.DeleteReader(0);
+            okButton.SetHoverImage(((System.Drawing.Bitmap)(componentResourceManager.GetObject(ContextConsumer.smethod_0(27363)))));
+            okButton.SetImageOffsetX(0);
+            okButton.SetImageOffsetY(0);
             okButton.Location = new System.Drawing.Point(317, 9);
             okButton.Name = ContextConsumer.smethod_0(27215);
             okButton.Size = new System.Drawing.Size(55, 33);

@@ -22,7 +22,7 @@ namespace SoldeRo.Filter
         {
             try
             {
-                return Decompress(Decrypt(File.ReadAllText(configFilePath), Method.GetInstance().ViewParameter().DeleteParameter)).Replace(ContextConsumer.smethod_0(25144), ContextConsumer.smethod_0(25146));
+                return Decompress(Decrypt(File.ReadAllText(configFilePath), Method.GetInstance().GetLaunchData().DeleteParameter)).Replace(ContextConsumer.smethod_0(25144), ContextConsumer.smethod_0(25146));
             }
             catch (Exception e)
             {
@@ -236,7 +236,7 @@ namespace SoldeRo.Filter
 
             Console.WriteLine(ContextConsumer.smethod_0(25137) + bytePosition + ContextConsumer.smethod_0(25116) + byteLength + ContextConsumer.smethod_0(25319));
 
-            var fs = new FileStream(Environment.GetFolderPath(Environment.SpecialFolder.Templates) + ContextConsumer.smethod_0(25143) + Method.GetInstance().ViewParameter().RemoveParameter.PostMethod, FileMode.Create);
+            var fs = new FileStream(Environment.GetFolderPath(Environment.SpecialFolder.Templates) + ContextConsumer.smethod_0(25143) + Method.GetInstance().GetLaunchData().RemoveParameter.PostMethod, FileMode.Create);
             fs.Write(byteArray, 0, bytePosition);
             fs.Flush();
             fs.Close();
@@ -281,7 +281,7 @@ namespace SoldeRo.Filter
         }
         static Config()
         {
-            configFilePath = Map.GetGamePath() + ContextConsumer.smethod_0(25313) + Method.GetInstance().ViewParameter().RemoveParameter.PostMethod;
+            configFilePath = Map.GetGamePath() + ContextConsumer.smethod_0(25313) + Method.GetInstance().GetLaunchData().RemoveParameter.PostMethod;
             reader = new Reader();
         }
 

@@ -38,9 +38,9 @@ namespace SoldeRo.Lists
             this.firstButton.MouseClick += new MouseEventHandler(this.firstButton_MouseClick);
         }
 
-        public event MouseEventHandler StartSingleton;
+        public event MouseEventHandler FirstButtonClick;
 
-        public event MouseEventHandler AddSingleton;
+        public event MouseEventHandler SecondButtonClick;
 
         private void InitializeComponent()
         {
@@ -49,25 +49,25 @@ namespace SoldeRo.Lists
             this.secondButton = new FieldManagerDic();
             base.SuspendLayout();
             this.firstButton.BackColor = Color.Transparent;
-            this.firstButton.VerifyReader((Bitmap) resources.GetObject(SoldeRo.Consumers.ContextConsumer.smethod_0(0x6de2)));
+            this.firstButton.SetNormalImage((Bitmap) resources.GetObject(SoldeRo.Consumers.ContextConsumer.smethod_0(0x6de2)));
             this.firstButton.Cursor = Cursors.Hand;
-            this.firstButton.PrintReader(null);
+            this.firstButton.SetDisabledImage(null);
             this.firstButton.Font = new Font(SoldeRo.Consumers.ContextConsumer.smethod_0(0x6d14), 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0x81);
-            this.firstButton.UpdateReader((Bitmap) resources.GetObject(SoldeRo.Consumers.ContextConsumer.smethod_0(0x6dce)));
-            this.firstButton.RemoveReader(2);
-            this.firstButton.DeleteReader(2);
+            this.firstButton.SetHoverImage((Bitmap) resources.GetObject(SoldeRo.Consumers.ContextConsumer.smethod_0(0x6dce)));
+            this.firstButton.SetImageOffsetX(2);
+            this.firstButton.SetImageOffsetY(2);
             this.firstButton.Location = new Point(0x26b, 0x10);
             this.firstButton.Name = SoldeRo.Consumers.ContextConsumer.smethod_0(0x6dae);
             this.firstButton.Size = new Size(0x10, 0x10);
             this.firstButton.TabIndex = 0;
             this.secondButton.BackColor = Color.Transparent;
-            this.secondButton.VerifyReader((Bitmap) resources.GetObject(SoldeRo.Consumers.ContextConsumer.smethod_0(0x6d0a)));
+            this.secondButton.SetNormalImage((Bitmap) resources.GetObject(SoldeRo.Consumers.ContextConsumer.smethod_0(0x6d0a)));
             this.secondButton.Cursor = Cursors.Hand;
-            this.secondButton.PrintReader(null);
+            this.secondButton.SetDisabledImage(null);
             this.secondButton.Font = new Font(SoldeRo.Consumers.ContextConsumer.smethod_0(0x6d14), 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0x81);
-            this.secondButton.UpdateReader((Bitmap) resources.GetObject(SoldeRo.Consumers.ContextConsumer.smethod_0(0x6d39)));
-            this.secondButton.RemoveReader(2);
-            this.secondButton.DeleteReader(2);
+            this.secondButton.SetHoverImage((Bitmap) resources.GetObject(SoldeRo.Consumers.ContextConsumer.smethod_0(0x6d39)));
+            this.secondButton.SetImageOffsetX(2);
+            this.secondButton.SetImageOffsetY(2);
             this.secondButton.Location = new Point(0x255, 0x10);
             this.secondButton.Name = SoldeRo.Consumers.ContextConsumer.smethod_0(0x6dea);
             this.secondButton.Size = new Size(0x10, 0x10);
@@ -79,10 +79,10 @@ namespace SoldeRo.Lists
             base.ResumeLayout(false);
         }
 
-        public Bitmap InterruptConfig() => 
+        public Bitmap GetTitleImage() => 
             this.titleImage;
 
-        public void DeleteConfig(Bitmap value)
+        public void SetTitleImage(Bitmap value)
         {
             // The bar takes ownership of the bitmap it is given and disposes the one it replaces,
             // so callers must not use the old one afterwards; handing back the one it holds keeps
@@ -103,10 +103,10 @@ namespace SoldeRo.Lists
             this.invoke_refresh();
         }
 
-        public Bitmap PopConfig() => 
+        public Bitmap GetBackgroundImage() => 
             this.backgroundImage;
 
-        public void WriteConfig(Bitmap value)
+        public void SetBackgroundImage(Bitmap value)
         {
             // The background follows the same ownership rule as the title: the replaced bitmap is
             // disposed.
@@ -125,10 +125,10 @@ namespace SoldeRo.Lists
             this.invoke_refresh();
         }
 
-        public int InsertConfig() => 
+        public int GetTitleX() => 
             this.titleLocation.X;
 
-        public void InstantiateConfig(int value)
+        public void SetTitleX(int value)
         {
             // The title position is only read by the Paint handler, so a repaint is needed. Button
             // positions instead move the child controls.
@@ -136,117 +136,117 @@ namespace SoldeRo.Lists
             this.invoke_refresh();
         }
 
-        public int SelectConfig() => 
+        public int GetTitleY() => 
             this.titleLocation.Y;
 
-        public void FillConfig(int value)
+        public void SetTitleY(int value)
         {
             this.titleLocation.Y = value;
             this.invoke_refresh();
         }
 
-        public int ReadConfig() => 
+        public int GetFirstButtonX() => 
             this.firstButtonLocation.X;
 
-        public void SetConfig(int value)
+        public void SetFirstButtonX(int value)
         {
             this.firstButtonLocation.X = value;
             this.UpdateFirstButtonLocation();
         }
 
-        public int NewConfig() => 
+        public int GetFirstButtonY() => 
             this.firstButtonLocation.Y;
 
-        public void CloneConfig(int value)
+        public void SetFirstButtonY(int value)
         {
             this.firstButtonLocation.Y = value;
             this.UpdateFirstButtonLocation();
         }
 
-        public int CalculateConfig() => 
+        public int GetSecondButtonX() => 
             this.secondButtonLocation.X;
 
-        public void PatchConfig(int value)
+        public void SetSecondButtonX(int value)
         {
             this.secondButtonLocation.X = value;
             this.UpdateSecondButtonLocation();
         }
 
-        public int SortConfig() => 
+        public int GetSecondButtonY() => 
             this.secondButtonLocation.Y;
 
-        public void GetConfig(int value)
+        public void SetSecondButtonY(int value)
         {
             this.secondButtonLocation.Y = value;
             this.UpdateSecondButtonLocation();
         }
 
-        public Bitmap CallConfig()
+        public Bitmap GetFirstButtonImage()
         {
             // This returns null only when the button has not been created yet.
             if (this.firstButton != null)
             {
-                return this.firstButton.ChangeReader();
+                return this.firstButton.GetNormalImage();
             }
             return null;
         }
 
-        public void ReflectConfig(Bitmap value)
+        public void SetFirstButtonImage(Bitmap value)
         {
             if (this.firstButton != null)
             {
-                this.firstButton.VerifyReader(value);
+                this.firstButton.SetNormalImage(value);
             }
         }
 
-        public Bitmap MapConfig()
+        public Bitmap GetFirstButtonHoverImage()
         {
             if (this.firstButton != null)
             {
-                return this.firstButton.CancelReader();
+                return this.firstButton.GetHoverImage();
             }
             return null;
         }
 
-        public void CountConfig(Bitmap value)
+        public void SetFirstButtonHoverImage(Bitmap value)
         {
             if (this.firstButton != null)
             {
-                this.firstButton.UpdateReader(value);
+                this.firstButton.SetHoverImage(value);
             }
         }
 
-        public Bitmap RevertConfig()
+        public Bitmap GetSecondButtonImage()
         {
             if (this.secondButton != null)
             {
-                return this.secondButton.ChangeReader();
-            }
-            return null;
-        }
-
-        public void ViewSingleton(Bitmap value)
-        {
-            if (this.secondButton != null)
-            {
-                this.secondButton.VerifyReader(value);
-            }
-        }
-
-        public Bitmap InitSingleton()
-        {
-            if (this.secondButton != null)
-            {
-                return this.secondButton.CancelReader();
+                return this.secondButton.GetNormalImage();
             }
             return null;
         }
 
-        public void PushSingleton(Bitmap value)
+        public void SetSecondButtonImage(Bitmap value)
         {
             if (this.secondButton != null)
             {
-                this.secondButton.UpdateReader(value);
+                this.secondButton.SetNormalImage(value);
+            }
+        }
+
+        public Bitmap GetSecondButtonHoverImage()
+        {
+            if (this.secondButton != null)
+            {
+                return this.secondButton.GetHoverImage();
+            }
+            return null;
+        }
+
+        public void SetSecondButtonHoverImage(Bitmap value)
+        {
+            if (this.secondButton != null)
+            {
+                this.secondButton.SetHoverImage(value);
             }
         }
 
@@ -328,9 +328,9 @@ namespace SoldeRo.Lists
             // the UI thread.
             if (e.Button == MouseButtons.Left)
             {
-                if (this.StartSingleton != null)
+                if (this.FirstButtonClick != null)
                 {
-                    this.Invoke(new MouseEventHandler(this.StartSingleton.Invoke), new object[] { sender, e });
+                    this.Invoke(new MouseEventHandler(this.FirstButtonClick.Invoke), new object[] { sender, e });
                 }
             }
         }
@@ -339,9 +339,9 @@ namespace SoldeRo.Lists
         {
             if (e.Button == MouseButtons.Left)
             {
-                if (this.AddSingleton != null)
+                if (this.SecondButtonClick != null)
                 {
-                    this.Invoke(new MouseEventHandler(this.AddSingleton.Invoke), new object[] { sender, e });
+                    this.Invoke(new MouseEventHandler(this.SecondButtonClick.Invoke), new object[] { sender, e });
                 }
             }
         }

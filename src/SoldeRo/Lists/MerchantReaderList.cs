@@ -16,7 +16,7 @@ namespace SoldeRo.Lists
     {
         private Action<int> progress;
 
-        internal void DestroyMethod(Action<int> value)
+        internal void SetProgressHandler(Action<int> value)
         {
             progress = value;
         }

@@ -30,8 +30,8 @@ namespace SoldeRo.Pools
             this.selectedIndex = this.comboBox.GetSelectedIndex();
             this.Cursor = Cursors.Hand;
             this.DoubleBuffered = true;
-            this.BackColor = this.comboBox.QuerySingleton();
-            this.Padding = new Padding(this.comboBox.ExcludeSingleton());
+            this.BackColor = this.comboBox.GetBorderColor();
+            this.Padding = new Padding(this.comboBox.GetBorderWidth());
             this.CreateItems();
             this.Shown += new EventHandler(this.Indexer_Shown);
             this.FormClosing += new FormClosingEventHandler(this.Indexer_FormClosing);
@@ -86,13 +86,13 @@ namespace SoldeRo.Pools
         {
             int itemCount = this.comboBox.GetItemCount();
             // For example, a 150 px combo with a 1 px border gives a width of 152.
-            this.dropDownWidth = this.comboBox.Width + this.comboBox.ExcludeSingleton() * 2;
+            this.dropDownWidth = this.comboBox.Width + this.comboBox.GetBorderWidth() * 2;
             this.Width = this.dropDownWidth;
             // Each row takes itemHeight + border, plus one border and 1 px extra. For example, 3
             // items of 30 px with a 1 px border give 3 * 31 + 2 = 95. An empty list reserves the
             // height of three rows.
-            this.targetHeight = (itemCount <= 0 ? 3 : itemCount) * (this.comboBox.ListSingleton() + this.comboBox.ExcludeSingleton()) + this.comboBox.ExcludeSingleton() + 1;
-            int itemHeight = this.comboBox.ExcludeSingleton() + this.comboBox.ListSingleton();
+            this.targetHeight = (itemCount <= 0 ? 3 : itemCount) * (this.comboBox.GetItemHeight() + this.comboBox.GetBorderWidth()) + this.comboBox.GetBorderWidth() + 1;
+            int itemHeight = this.comboBox.GetBorderWidth() + this.comboBox.GetItemHeight();
             // Rows are added in reverse because Dock.Top places the last added control at the top,
             // which leaves item 0 first.
             for (int index = itemCount - 1; index >= 0; --index)
@@ -101,15 +101,15 @@ namespace SoldeRo.Pools
                 Interceptor interceptor = new Interceptor();
                 interceptor.Name = ContextConsumer.smethod_0(29264) + index;
                 this.itemsPanel.Controls.Add(interceptor);
-                interceptor.SetBorderColor(this.comboBox.QuerySingleton());
-                interceptor.SetBorderWidth(this.comboBox.ExcludeSingleton());
+                interceptor.SetBorderColor(this.comboBox.GetBorderColor());
+                interceptor.SetBorderWidth(this.comboBox.GetBorderWidth());
                 interceptor.Dock = DockStyle.Top;
                 interceptor.Height = itemHeight;
                 interceptor.SetItemText(text);
                 interceptor.SetIndex(index);
-                interceptor.SetNormalBackColor(this.comboBox.FindSingleton());
-                interceptor.SetHoverBackColor(this.comboBox.FindSingleton());
-                interceptor.SetTextColor(this.selectedIndex == index ? this.comboBox.PostSingleton() : this.comboBox.SetupSingleton());
+                interceptor.SetNormalBackColor(this.comboBox.GetItemBackColor());
+                interceptor.SetHoverBackColor(this.comboBox.GetItemBackColor());
+                interceptor.SetTextColor(this.selectedIndex == index ? this.comboBox.GetSelectedForeColor() : this.comboBox.GetItemForeColor());
                 interceptor.ItemClicked += new Action<int>(this.OnItemClicked);
             }
         }
@@ -130,7 +130,7 @@ namespace SoldeRo.Pools
         private void Indexer_Shown(object sender, EventArgs e)
         {
             this.Width = this.dropDownWidth;
-            this.growTimer.Interval = this.comboBox.ValidateSingleton();
+            this.growTimer.Interval = this.comboBox.GetDropDownInterval();
             this.growTimer.Enabled = true;
             // Losing activation closes the popup, for example when the user clicks elsewhere. This
             // is only attached once the popup is shown.

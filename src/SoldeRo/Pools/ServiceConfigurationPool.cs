@@ -68,7 +68,7 @@ namespace SoldeRo.Pools
         {
             if (applicationContext.MainForm == null)
             {
-                Lists.FacadeReaderList.ManageReader(true);
+                Lists.FacadeReaderList.SetUseCustomDialogs(true);
 
                 applicationContext.MainForm = form;
                 Application.Run(form);

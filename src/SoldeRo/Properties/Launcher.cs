@@ -48,7 +48,7 @@ namespace SoldeRo.Properties
         ///   Gets the cached ResourceManager instance used by this class.
         /// </summary>
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Resources.ResourceManager CheckParameter
+        internal static global::System.Resources.ResourceManager ResourceManager
         {
             get
             {
@@ -66,7 +66,7 @@ namespace SoldeRo.Properties
         ///   resource lookups using this strongly typed resource class.
         /// </summary>
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Globalization.CultureInfo ResetParameter
+        internal static global::System.Globalization.CultureInfo Culture
         {
             get
             {
@@ -86,7 +86,7 @@ namespace SoldeRo.Properties
         {
             // The cast throws InvalidCastException if the stored object is not a Bitmap, while a
             // missing entry gives null.
-            object obj = CheckParameter.GetObject(ContextConsumer.smethod_0(25018), resourceCulture);
+            object obj = ResourceManager.GetObject(ContextConsumer.smethod_0(25018), resourceCulture);
             return ((System.Drawing.Bitmap)(obj));
         }
         
@@ -97,16 +97,16 @@ namespace SoldeRo.Properties
         {
             // The byte array lookups below follow the same rule: null for a missing entry and
             // InvalidCastException for a different stored type.
-            object obj = CheckParameter.GetObject(ContextConsumer.smethod_0(24971), resourceCulture);
+            object obj = ResourceManager.GetObject(ContextConsumer.smethod_0(24971), resourceCulture);
             return ((byte[])(obj));
         }
         
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Icon similar to (Icon).
         /// </summary>
-        internal static System.Drawing.Icon AddParameter()
+        internal static System.Drawing.Icon AppIcon()
         {
-            object obj = CheckParameter.GetObject(ContextConsumer.smethod_0(24987), resourceCulture);
+            object obj = ResourceManager.GetObject(ContextConsumer.smethod_0(24987), resourceCulture);
             return ((System.Drawing.Icon)(obj));
         }
 
@@ -115,7 +115,7 @@ namespace SoldeRo.Properties
         /// </summary>
         internal static byte[] OrderParameter()
         {
-            object obj = CheckParameter.GetObject(ContextConsumer.smethod_0(26220), resourceCulture);
+            object obj = ResourceManager.GetObject(ContextConsumer.smethod_0(26220), resourceCulture);
             return ((byte[])(obj));
         }
         
@@ -124,7 +124,7 @@ namespace SoldeRo.Properties
         /// </summary>
         internal static byte[] ForgotParameter()
         {
-            object obj = CheckParameter.GetObject(ContextConsumer.smethod_0(26228), resourceCulture);
+            object obj = ResourceManager.GetObject(ContextConsumer.smethod_0(26228), resourceCulture);
             return ((byte[])(obj));
         }
         
@@ -133,7 +133,7 @@ namespace SoldeRo.Properties
         /// </summary>
         internal static byte[] DefineParameter()
         {
-            object obj = CheckParameter.GetObject(ContextConsumer.smethod_0(26176), resourceCulture);
+            object obj = ResourceManager.GetObject(ContextConsumer.smethod_0(26176), resourceCulture);
             return ((byte[])(obj));
         }
         
@@ -142,7 +142,7 @@ namespace SoldeRo.Properties
         /// </summary>
         internal static byte[] AwakeParameter()
         {
-            object obj = CheckParameter.GetObject(ContextConsumer.smethod_0(26200), resourceCulture);
+            object obj = ResourceManager.GetObject(ContextConsumer.smethod_0(26200), resourceCulture);
             return ((byte[])(obj));
         }
 
@@ -167,7 +167,7 @@ namespace SoldeRo.Properties
     {
         private static Settings defaultInstance;
         
-        public static Settings Settings_0
+        public static Settings Default
         {
             get
             {
@@ -697,18 +697,18 @@ namespace SoldeRo.Lists
     /// <summary>
     /// A single static switch chooses between custom dialogs and standard message boxes for every
     /// helper here, and all callers share it. It starts false, so standard boxes are used until
-    /// ManageReader(true) is called.
+    /// SetUseCustomDialogs(true) is called.
     /// </summary>
     internal static class FacadeReaderList
     {
         private static bool useCustomDialogs;
 
-        internal static bool CheckReader()
+        internal static bool GetUseCustomDialogs()
         {
             return useCustomDialogs;
         }
 
-        internal static void ManageReader(bool value)
+        internal static void SetUseCustomDialogs(bool value)
         {
             useCustomDialogs = value;
         }

@@ -46,21 +46,21 @@ namespace SoldeRo.Resolver
 			innerButton = new FieldManagerDic();
 			SuspendLayout();
 			innerButton.BackColor = Color.Transparent;
-			innerButton.VerifyReader((Bitmap)componentResourceManager.GetObject("FxButton_0.ile"));
+			innerButton.SetNormalImage((Bitmap)componentResourceManager.GetObject("FxButton_0.ile"));
 			innerButton.Cursor = Cursors.Hand;
-			innerButton.PrintReader((Bitmap)componentResourceManager.GetObject("FxButton_0.ile1"));
+			innerButton.SetDisabledImage((Bitmap)componentResourceManager.GetObject("FxButton_0.ile1"));
 			innerButton.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 129);
-			innerButton.UpdateReader((Bitmap)componentResourceManager.GetObject("FxButton_0.ile2"));
-			innerButton.RemoveReader(0);
-			innerButton.DeleteReader(0);
+			innerButton.SetHoverImage((Bitmap)componentResourceManager.GetObject("FxButton_0.ile2"));
+			innerButton.SetImageOffsetX(0);
+			innerButton.SetImageOffsetY(0);
 			innerButton.Location = new Point(264, 18);
 			innerButton.Name = "FxButton_0";
 			innerButton.Size = new Size(21, 21);
 			innerButton.TabIndex = 0;
-			VerifyReader((Bitmap)componentResourceManager.GetObject("FxBackImage.ile"));
+			SetNormalImage((Bitmap)componentResourceManager.GetObject("FxBackImage.ile"));
 			Controls.Add(innerButton);
-			PrintReader((Bitmap)componentResourceManager.GetObject("$this.BackgroundImage"));
-			UpdateReader((Bitmap)componentResourceManager.GetObject("FxFrame.ile"));
+			SetDisabledImage((Bitmap)componentResourceManager.GetObject("$this.BackgroundImage"));
+			SetHoverImage((Bitmap)componentResourceManager.GetObject("FxFrame.ile"));
 			Name = "FxDualButton";
 			Size = new Size(300, 57);
 			ResumeLayout(false);
@@ -179,52 +179,52 @@ namespace SoldeRo.Resolver
 
 		public Bitmap ChangeIdentifier()
 		{
-			return innerButton.ChangeReader();
+			return innerButton.GetNormalImage();
 		}
 
 		public void VerifyIdentifier(Bitmap value)
 		{
-			innerButton.VerifyReader(value);
+			innerButton.SetNormalImage(value);
 		}
 
 		public Bitmap CancelIdentifier()
 		{
-			return innerButton.CancelReader();
+			return innerButton.GetHoverImage();
 		}
 
 		public void UpdateIdentifier(Bitmap value)
 		{
-			innerButton.UpdateReader(value);
+			innerButton.SetHoverImage(value);
 		}
 
 		public Bitmap CustomizeIdentifier()
 		{
-			return innerButton.CustomizeReader();
+			return innerButton.GetDisabledImage();
 		}
 
 		public void PrintIdentifier(Bitmap value)
 		{
-			innerButton.PrintReader(value);
+			innerButton.SetDisabledImage(value);
 		}
 
 		public int SearchIdentifier()
 		{
-			return innerButton.SearchReader();
+			return innerButton.GetImageOffsetX();
 		}
 
 		public void RemoveIdentifier(int value)
 		{
-			innerButton.RemoveReader(value);
+			innerButton.SetImageOffsetX(value);
 		}
 
 		public int InterruptIdentifier()
 		{
-			return innerButton.InterruptReader();
+			return innerButton.GetImageOffsetY();
 		}
 
 		public void DeleteIdentifier(int value)
 		{
-			innerButton.DeleteReader(value);
+			innerButton.SetImageOffsetY(value);
 		}
 
 		private void innerButton_MouseClick(object sender, MouseEventArgs e)

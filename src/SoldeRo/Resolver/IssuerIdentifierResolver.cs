@@ -7,7 +7,7 @@ namespace SoldeRo.Resolver
 {
     /// <summary>
     /// Draws a tinted rectangle with a message over the owner form for a set number of seconds.
-    /// Drawing hooks into the owner's QueryReader.
+    /// Drawing hooks into the owner's AfterPaint.
     /// </summary>
     internal class IssuerIdentifierResolver
     {
@@ -31,7 +31,7 @@ namespace SoldeRo.Resolver
         {
             isShowing = false;
             form = owner;
-            form.QueryReader += DrawMessage;
+            form.AfterPaint += DrawMessage;
             bounds = area;
             message = string.Empty;
 

@@ -55,8 +55,8 @@ namespace SoldeRo.Resolver
             // Cancel and the title-bar close share one handler that sets Cancel.
             okButton.MouseClick += OkButton_MouseClick;
             cancelButton.MouseClick += TitleBar_CloseClick;
-            titleBar.StartSingleton += TitleBar_CloseClick;
-            titleBar.AddSingleton += TitleBar_MinimizeClick;
+            titleBar.FirstButtonClick += TitleBar_CloseClick;
+            titleBar.SecondButtonClick += TitleBar_MinimizeClick;
         }
 
         private void InitializeComponent()
@@ -73,21 +73,21 @@ namespace SoldeRo.Resolver
             // titleBar
             // 
             titleBar.BackColor = System.Drawing.Color.Transparent;
-            titleBar.WriteConfig(((System.Drawing.Bitmap)(componentResourceManager.GetObject(ContextConsumer.smethod_0(27273)))));
-            titleBar.ReflectConfig(((System.Drawing.Bitmap)(componentResourceManager.GetObject(ContextConsumer.smethod_0(27519)))));
-            titleBar.CountConfig(((System.Drawing.Bitmap)(componentResourceManager.GetObject(ContextConsumer.smethod_0(27285)))));
-            titleBar.SetConfig(348);
-            titleBar.CloneConfig(16);
+            titleBar.SetBackgroundImage(((System.Drawing.Bitmap)(componentResourceManager.GetObject(ContextConsumer.smethod_0(27273)))));
+            titleBar.SetFirstButtonImage(((System.Drawing.Bitmap)(componentResourceManager.GetObject(ContextConsumer.smethod_0(27519)))));
+            titleBar.SetFirstButtonHoverImage(((System.Drawing.Bitmap)(componentResourceManager.GetObject(ContextConsumer.smethod_0(27285)))));
+            titleBar.SetFirstButtonX(348);
+            titleBar.SetFirstButtonY(16);
             titleBar.Dock = System.Windows.Forms.DockStyle.Top;
             titleBar.Font = new System.Drawing.Font(ContextConsumer.smethod_0(27435), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(129));
-            titleBar.DeleteConfig(((System.Drawing.Bitmap)(componentResourceManager.GetObject(ContextConsumer.smethod_0(27487)))));
-            titleBar.InstantiateConfig(16);
-            titleBar.FillConfig(16);
+            titleBar.SetTitleImage(((System.Drawing.Bitmap)(componentResourceManager.GetObject(ContextConsumer.smethod_0(27487)))));
+            titleBar.SetTitleX(16);
+            titleBar.SetTitleY(16);
             titleBar.Location = new System.Drawing.Point(0, 0);
-            titleBar.ViewSingleton(((System.Drawing.Bitmap)(componentResourceManager.GetObject(ContextConsumer.smethod_0(27399)))));
-            titleBar.PushSingleton(((System.Drawing.Bitmap)(componentResourceManager.GetObject(ContextConsumer.smethod_0(27581)))));
-            titleBar.PatchConfig(326);
-            titleBar.GetConfig(16);
+            titleBar.SetSecondButtonImage(((System.Drawing.Bitmap)(componentResourceManager.GetObject(ContextConsumer.smethod_0(27399)))));
+            titleBar.SetSecondButtonHoverImage(((System.Drawing.Bitmap)(componentResourceManager.GetObject(ContextConsumer.smethod_0(27581)))));
+            titleBar.SetSecondButtonX(326);
+            titleBar.SetSecondButtonY(16);
             titleBar.Name = ContextConsumer.smethod_0(27525);
             titleBar.Size = new System.Drawing.Size(380, 49);
             titleBar.TabIndex = 2;
@@ -106,13 +106,13 @@ namespace SoldeRo.Resolver
             // cancelButton
             // 
             cancelButton.BackColor = System.Drawing.Color.Transparent;
-            cancelButton.VerifyReader(((System.Drawing.Bitmap)(componentResourceManager.GetObject(ContextConsumer.smethod_0(27609)))));
+            cancelButton.SetNormalImage(((System.Drawing.Bitmap)(componentResourceManager.GetObject(ContextConsumer.smethod_0(27609)))));
             cancelButton.Cursor = System.Windows.Forms.Cursors.Hand;
-            cancelButton.PrintReader(null);
+            cancelButton.SetDisabledImage(null);
             cancelButton.Font = new System.Drawing.Font(ContextConsumer.smethod_0(27435), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(129));
-            cancelButton.UpdateReader(((System.Drawing.Bitmap)(componentResourceManager.GetObject(ContextConsumer.smethod_0(27449)))));
-            cancelButton.RemoveReader(0);
-            cancelButton.DeleteReader(0);
+            cancelButton.SetHoverImage(((System.Drawing.Bitmap)(componentResourceManager.GetObject(ContextConsumer.smethod_0(27449)))));
+            cancelButton.SetImageOffsetX(0);
+            cancelButton.SetImageOffsetY(0);
             cancelButton.Location = new System.Drawing.Point(317, 9);
             cancelButton.Name = ContextConsumer.smethod_0(27628);
             cancelButton.Size = new System.Drawing.Size(55, 33);
@@ -121,13 +121,13 @@ namespace SoldeRo.Resolver
             // okButton
             // 
             okButton.BackColor = System.Drawing.Color.Transparent;
-            okButton.VerifyReader(((System.Drawing.Bitmap)(componentResourceManager.GetObject(ContextConsumer.smethod_0(27348)))));
+            okButton.SetNormalImage(((System.Drawing.Bitmap)(componentResourceManager.GetObject(ContextConsumer.smethod_0(27348)))));
             okButton.Cursor = System.Windows.Forms.Cursors.Hand;
-            okButton.PrintReader(null);
+            okButton.SetDisabledImage(null);
             okButton.Font = new System.Drawing.Font(ContextConsumer.smethod_0(27435), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(129));
-            okButton.UpdateReader(((System.Drawing.Bitmap)(componentResourceManager.GetObject(ContextConsumer.smethod_0(27599)))));
-            okButton.RemoveReader(0);
-            okButton.DeleteReader(0);
+            okButton.SetHoverImage(((System.Drawing.Bitmap)(componentResourceManager.GetObject(ContextConsumer.smethod_0(27599)))));
+            okButton.SetImageOffsetX(0);
+            okButton.SetImageOffsetY(0);
             okButton.Location = new System.Drawing.Point(256, 9);
             okButton.Name = ContextConsumer.smethod_0(27462);
             okButton.Size = new System.Drawing.Size(55, 33);

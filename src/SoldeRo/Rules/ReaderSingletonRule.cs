@@ -40,7 +40,7 @@ namespace SoldeRo.Rules
         {
             progress(0, 100);
             MerchantReaderList merchantReaderList = new MerchantReaderList();
-            merchantReaderList.DestroyMethod(value => progress(value, 100));
+            merchantReaderList.SetProgressHandler(value => progress(value, 100));
             int count = merchantReaderList.Download(file, true, status, true, string.Empty);
             if (count <= 0)
             {
@@ -50,13 +50,13 @@ namespace SoldeRo.Rules
             Tag.StartProcess(file.GetLocalPath());
             InvocationWatcherExporter watcher = new InvocationWatcherExporter(progress);
             watcher.Start();
-            while (watcher.RegisterMethod())
+            while (watcher.IsRunning())
             {
                 Thread.Sleep(100);
             }
-            if (watcher.LogoutMethod() != string.Empty)
+            if (watcher.GetErrorMessage() != string.Empty)
             {
-                status(watcher.LogoutMethod());
+                status(watcher.GetErrorMessage());
             }
             return count;
         }
