@@ -162,7 +162,7 @@ namespace Launcher.Classes
 			{
 				// When IsUIEnabled() is false, the disabled colour and the normal font are used, and
 				// hover is ignored.
-				var color = ((IsUIEnabled() ? true : false) ? (isHovered ? hoverColor : normalColor) : disabledColor);
+				var color = (IsUIEnabled() ? (isHovered ? hoverColor : normalColor) : disabledColor);
 				Font font = ((IsUIEnabled() && isHovered) ? hoverFont : normalFont);
 				Brush brush = new SolidBrush(color);
 				try
@@ -184,7 +184,7 @@ namespace Launcher.Classes
 			// The flag is updated even when no refresh follows, so the next paint uses the right
 			// state.
 			isHovered = true;
-			if ((IsUIEnabled() ? true : false))
+			if (IsUIEnabled())
 			{
 				invoke_refresh();
 			}
@@ -193,7 +193,7 @@ namespace Launcher.Classes
 		private void FxTextButton_MouseLeave(object sender, EventArgs e)
 		{
 			isHovered = false;
-			if ((IsUIEnabled() ? true : false))
+			if (IsUIEnabled())
 			{
 				invoke_refresh();
 			}

@@ -339,10 +339,10 @@ namespace Launcher.Templates
                     return;
                 // The frame's source x is frameIndex * frameWidth. For example, frame 3 with a
                 // width of 9 starts at x 27.
-                int num = this.frameIndex * this.frameWidth;
+                int sourceX = this.frameIndex * this.frameWidth;
                 int height = this.arrowFrames.Height;
                 Rectangle destRect = new Rectangle(this.imageLocation.X, this.imageLocation.Y, this.frameWidth, height);
-                Rectangle srcRect = new Rectangle(num, 0, this.frameWidth, height);
+                Rectangle srcRect = new Rectangle(sourceX, 0, this.frameWidth, height);
                 e.Graphics.DrawImage(this.arrowFrames, destRect, srcRect, GraphicsUnit.Pixel);
             }
         }
@@ -387,8 +387,8 @@ namespace Launcher.Templates
                 // The frame count is the strip width divided by frameWidth. For example, a 45 px
                 // strip with 9 px frames has 5 frames, and the timer stops at index 4. This
                 // assumes arrowFrames is set.
-                int num = this.arrowFrames.Width / this.frameWidth;
-                if (this.frameIndex >= num - 1)
+                int frameCount = this.arrowFrames.Width / this.frameWidth;
+                if (this.frameIndex >= frameCount - 1)
                     this.animationTimer.Enabled = false;
                 else
                     ++this.frameIndex;

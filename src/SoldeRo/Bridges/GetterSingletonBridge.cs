@@ -382,7 +382,7 @@ namespace SoldeRo.Bridges
 			{
 				Invoke(new Action(UpdateColors));
 			}
-			else if ((IsUIEnabled() ? true : false))
+			else if (IsUIEnabled())
 			{
 				var color = (isHovered ? GetHoverColor() : GetNormalColor());
 				BackColor = color;
@@ -396,7 +396,7 @@ namespace SoldeRo.Bridges
 			// Hover is worked out from the cursor position rather than enter and leave events, so
 			// it stays correct over child controls.
 			isHovered = ClientRectangle.Contains(PointToClient(MousePosition));
-			if ((IsUIEnabled() ? true : false))
+			if (IsUIEnabled())
 			{
 				UpdateColors();
 			}
@@ -406,7 +406,7 @@ namespace SoldeRo.Bridges
 		{
 			if (e.Button == MouseButtons.Left)
 			{
-				if ((IsUIEnabled() ? true : false))
+				if (IsUIEnabled())
 				{
 					if (!textBox.Visible)
 					{

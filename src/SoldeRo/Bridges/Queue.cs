@@ -73,10 +73,10 @@ internal abstract class Queue
 	protected IntPtr FindTargetWindow()
 	{
 		SetAttemptCount(GetAttemptCount() + 1);
-		IntPtr intPtr;
-		if ((intPtr = AttributeInstanceTemplate.FindWindow(null, ContextConsumer.smethod_0(32328))) != IntPtr.Zero)
+		IntPtr window;
+		if ((window = AttributeInstanceTemplate.FindWindow(null, ContextConsumer.smethod_0(32328))) != IntPtr.Zero)
 		{
-			return intPtr;
+			return window;
 		}
 		SetErrorMessage(string.Format(ContextConsumer.smethod_0(32347), GetAttemptCount()));
 		return IntPtr.Zero;

@@ -29,34 +29,34 @@ internal class Adapter : Queue
 		AttributeInstanceTemplate.BlockInput(true);
 		try
 		{
-			IntPtr intPtr = FindTargetWindow();
+			IntPtr window = FindTargetWindow();
 			// With no window found, this returns early. The finally still clears both the running
 			// flag and the BlockInput setting.
-			if (intPtr == IntPtr.Zero)
+			if (window == IntPtr.Zero)
 			{
 				return;
 			}
 			AttributeInstanceTemplate.BlockInput(false);
 			// The window is looked up again on every pass. If it closes before the text matches,
 			// the loop ends with completed still false.
-			while ((intPtr = FindTargetWindow()) != IntPtr.Zero)
+			while ((window = FindTargetWindow()) != IntPtr.Zero)
 			{
-				IntPtr intPtr2 = AttributeInstanceTemplate.FindWindowEx(intPtr, IntPtr.Zero, ContextConsumer.smethod_0(31104), "");
-				if (intPtr2 != IntPtr.Zero)
+				IntPtr childWindow = AttributeInstanceTemplate.FindWindowEx(window, IntPtr.Zero, ContextConsumer.smethod_0(31104), "");
+				if (childWindow != IntPtr.Zero)
 				{
-					IntPtr intPtr3 = AttributeInstanceTemplate.GetWindow(intPtr2, AttributeInstanceTemplate.GetWindowCommand.GW_OWNER);
+					IntPtr textWindow = AttributeInstanceTemplate.GetWindow(childWindow, AttributeInstanceTemplate.GetWindowCommand.GW_OWNER);
 					// The buffer is one longer than the reported length, and that same size is
 					// passed to the read below.
-					int num = AttributeInstanceTemplate.SendMessage(intPtr3, AttributeInstanceTemplate.WindowMessage.WM_GETTEXTLENGTH, 0, 0) + 1;
-					StringBuilder stringBuilder = new StringBuilder(num);
-					AttributeInstanceTemplate.SendMessage(intPtr3, AttributeInstanceTemplate.WindowMessage.WM_GETTEXT, num, stringBuilder);
+					int bufferSize = AttributeInstanceTemplate.SendMessage(textWindow, AttributeInstanceTemplate.WindowMessage.WM_GETTEXTLENGTH, 0, 0) + 1;
+					StringBuilder stringBuilder = new StringBuilder(bufferSize);
+					AttributeInstanceTemplate.SendMessage(textWindow, AttributeInstanceTemplate.WindowMessage.WM_GETTEXT, bufferSize, stringBuilder);
 					if (stringBuilder.ToString().Contains(ContextConsumer.smethod_0(31120)))
 					{
 						// On a match this sets completed, clears the error text and sends WM_CLOSE
 						// to the window before returning.
 						SetCompleted(value: true);
 						SetErrorMessage(string.Empty);
-						AttributeInstanceTemplate.SendMessage(intPtr, AttributeInstanceTemplate.WindowMessage.WM_CLOSE, 0, 0);
+						AttributeInstanceTemplate.SendMessage(window, AttributeInstanceTemplate.WindowMessage.WM_CLOSE, 0, 0);
 						return;
 					}
 				}
@@ -75,10 +75,10 @@ internal class Adapter : Queue
 	/// </summary>
 	private bool WaitForChildWindow()
 	{
-		IntPtr intPtr;
-		while ((intPtr = FindTargetWindow()) != IntPtr.Zero)
+		IntPtr window;
+		while ((window = FindTargetWindow()) != IntPtr.Zero)
 		{
-			if (AttributeInstanceTemplate.FindWindowEx(intPtr, IntPtr.Zero, ContextConsumer.smethod_0(32374), ContextConsumer.smethod_0(32335)) != IntPtr.Zero)
+			if (AttributeInstanceTemplate.FindWindowEx(window, IntPtr.Zero, ContextConsumer.smethod_0(32374), ContextConsumer.smethod_0(32335)) != IntPtr.Zero)
 			{
 				return true;
 			}

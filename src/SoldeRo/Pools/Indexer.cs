@@ -146,14 +146,14 @@ namespace SoldeRo.Pools
         {
             // Each tick grows the popup by targetHeight / interval, at least 1 px. For example,
             // 95 / 10 gives 9 px per tick. The last step is clamped to targetHeight exactly.
-            int num = Math.Max(1, this.targetHeight / this.growTimer.Interval);
-            if (this.Height + num >= this.targetHeight)
+            int step = Math.Max(1, this.targetHeight / this.growTimer.Interval);
+            if (this.Height + step >= this.targetHeight)
             {
                 this.Height = this.targetHeight;
                 this.growTimer.Enabled = false;
             }
             else
-                this.Height += num;
+                this.Height += step;
         }
 
         private void Indexer_FormClosing(object sender, FormClosingEventArgs e)

@@ -36,12 +36,12 @@ namespace SoldeRo.Pools
             executablePath = Application.ExecutablePath;
             applicationContext = new ApplicationContext();
 
-            int num = SpecificationWatcherExporter.GetRunningProcessId(ObserverConsumer.instanceName);
-            if (num > 0)
+            int runningProcessId = SpecificationWatcherExporter.GetRunningProcessId(ObserverConsumer.instanceName);
+            if (runningProcessId > 0)
             {
                 if(Method.GetInstance().AskQuestion(ContextConsumer.smethod_0(24798)))
                 {
-                    SpecificationWatcherExporter.KillProcessAndDeletePidFile(ObserverConsumer.instanceName, num);
+                    SpecificationWatcherExporter.KillProcessAndDeletePidFile(ObserverConsumer.instanceName, runningProcessId);
                 }
                 else
                 {
@@ -113,11 +113,11 @@ namespace SoldeRo.Pools
             nextForm.Show();
         }
 
-        private Assembly OnAssemblyResolve(object sender, ResolveEventArgs resolveEventArgs_0)
+        private Assembly OnAssemblyResolve(object sender, ResolveEventArgs args)
         {
             try
             {
-                if (GetEmbeddedAssembly(resolveEventArgs_0.Name.Split(new char[]
+                if (GetEmbeddedAssembly(args.Name.Split(new char[]
                 {
                     ','
                 })[0]) is byte[] bytes)
